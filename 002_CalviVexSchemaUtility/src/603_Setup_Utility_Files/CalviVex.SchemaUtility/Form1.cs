@@ -1,0 +1,481 @@
+using Act.Framework;
+using Act.Framework.CustomEntities;
+using Act.Framework.Database;
+using Act.Framework.MutableEntities;
+using Act.Framework.PickLists;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+using FieldType = Act.Framework.Database.FieldDataType;
+
+namespace CalviVex.SchemaUtility
+{
+	public partial class Form1 : Form
+	{
+		private static ActFramework actFramework;
+
+        public static readonly string QBSALESDATA_TABLE_NAME;
+        public static readonly string QBSALESITEMS_TABLE_NAME;
+
+		private System.ComponentModel.IContainer components;
+		public System.Windows.Forms.GroupBox groupBox1;
+		public System.Windows.Forms.CheckBox chk_5year;
+		public System.Windows.Forms.CheckBox chk_Op;
+		public System.Windows.Forms.Label label1;
+		public System.Windows.Forms.CheckBox chk_CustomTables;
+		public System.Windows.Forms.CheckBox chk_CompanyFields;
+		public System.Windows.Forms.CheckBox chk_ContactFields;
+		public System.Windows.Forms.Label lbl_status;
+		private System.Windows.Forms.TextBox filePathTextBox;
+		private System.Windows.Forms.Label filePathLabel;
+		private System.Windows.Forms.TextBox secondaryTextBox;
+		private System.Windows.Forms.Label secondaryLabel;
+		private System.Windows.Forms.TextBox tertiaryTextBox;
+		private System.Windows.Forms.Label tertiaryLabel;
+		private System.Windows.Forms.Button browseButton;
+		private System.Windows.Forms.Button connectButton;
+		private System.Windows.Forms.Button cancelButton;
+		public System.Windows.Forms.CheckBox chkQuotingFields;
+
+		public Form1()
+		{
+			//
+			// Required for Windows Form Designer support
+			//
+			InitializeComponent();
+		}
+		
+		private void BrowseFileClick(object sender, System.EventArgs e)
+		{
+			using (OpenFileDialog openDialog = new OpenFileDialog())
+			{
+				openDialog.Filter = "Act Database (*.mdf)|*.mdf";
+				openDialog.Title = "Select Database";
+				openDialog.FilterIndex = 2;
+				openDialog.CheckFileExists = true;
+
+				if (openDialog.ShowDialog() == DialogResult.OK)
+					filePathTextBox.Text = openDialog.FileName;
+			}
+		}
+		
+		public void button1_Click(object sender, System.EventArgs e)
+		{
+			actFramework = new ActFramework();	
+            try
+            {
+
+                actFramework.LogOn(filePathTextBox.Text, secondaryTextBox.Text, tertiaryTextBox.Text);
+
+                if (this.chk_ContactFields.Checked == true)
+                { BuildContact(); }
+                if (this.chk_CompanyFields.Checked == true)
+                { BuildCompany(); }
+                if (this.chk_CustomTables.Checked == true)
+                {
+                    //create tables
+                    BuildTable();
+                }
+                if (chk_Op.Checked == true)
+                { BuildOp(); }
+                if (this.chk_5year.Checked == true)
+                {
+                    if (this.chk_ContactFields.Checked == true) { Build5Contact(); }
+                    if (this.chk_CompanyFields.Checked == true) { Build5Company(); }
+                }
+
+                try
+                {
+                    BuildSchemaFields();
+                }
+                catch
+                {
+
+                }
+                if (this.chkQuotingFields.Checked == true)
+                {
+                    CreateRequiredFields();
+                }
+
+                try
+                {
+                    actFramework.Database.UnlockDatabase();
+                }
+                catch
+                {
+
+                }
+
+                this.lbl_status.Text = "Complete";
+                MessageBox.Show("Complete");
+                this.DialogResult = DialogResult.OK;
+            }
+            catch(Exception ex) {
+                MessageBox.Show(ex.Message);
+            }
+		}
+		
+		public void CreateField(string fieldName, FieldType fieldType, RecordType recType, int fieldLength, bool usePickList, string pickListName, List<string> pickListValues)
+		{
+			 try
+			 {
+				 //check if field exists, are we doing it for opp?
+				 
+				 if (recType == RecordType.Opportunity)
+				 {
+				 	MutableEntityFieldDescriptor[] fd = actFramework.Opportunities.GetMutableEntityFieldDescriptors();
+
+					var field = fd.FirstOrDefault(f => f.FieldName.ToLower() == fieldName.ToLower());
+					if (field != null)
+					{
+					       return;
+					}
+				 }
+				 else if (recType == RecordType.ProductServices)
+				 {
+				 	FieldDescriptorCollection ServFields = actFramework.Fields.GetFields(RecordType.ProductServices);
+				 	if (ServFields.Find(fieldName) != null)
+				 	{
+				 		return;
+				 	}
+				 }
+					
+				 //if it does skip it
+				 FieldDescriptor newFieldD = null;
+				 newFieldD = new FieldDescriptor(fieldName, fieldName, recType, fieldType);
+				 
+				 if (fieldLength > 0)
+				 {
+				 	newFieldD.Attributes[FieldProperty.Length] = new LengthAttribute(fieldLength);
+				 }
+
+				if (usePickList)
+				{
+					var pickLists = actFramework.PickLists.GetPickLists();
+					var exists = false;
+					foreach (PickList fieldPickList in pickLists)
+					{
+						if (string.Equals(fieldPickList.Name, pickListName, StringComparison.OrdinalIgnoreCase))
+						{
+							exists = true;
+						}
+					}
+
+					if (exists == false)
+					{
+						var pickList = actFramework.PickLists.CreatePickList(PickListType.Combo, pickListName);
+						foreach (var item in pickListValues)
+						{
+							pickList.Items.Add(new PickListItem(item, ""));
+						}
+
+						newFieldD.Attributes[FieldProperty.PickList] = new PickListAttribute(pickList, true, false, false, true);
+
+						actFramework.PickLists.UpdatePickList(pickList);
+					}
+				}
+				
+				actFramework.Fields.Save(newFieldD);
+			}
+			catch (Exception)
+			{
+			}
+		}
+		
+		private void CreateRequiredFields()
+		{
+			try
+			{
+				actFramework.Database.LockDatabase(DatabaseLockReason.SchemaModification);
+				actFramework.Fields.ClearCache();
+
+				CreateField("Quote Outcome", FieldType.Char, RecordType.Opportunity, 50, false, "", null);
+				CreateField("Quote Email Date", FieldType.Date, RecordType.Opportunity, 0, false, "", null);
+				CreateField(MasterOppTotalFieldName, FieldType.Currency, RecordType.Opportunity, 0, false, "", null);
+				CreateField(MasterOppFieldName, FieldType.Char, RecordType.Opportunity, 100, false, "", null);
+				CreateField("Contact Phone3", FieldType.Char, RecordType.Opportunity, 25, false, "", null);
+				CreateField(MasterOppDateFieldName, FieldType.DateTime, RecordType.Opportunity, 0, false, "", null);
+				CreateField(QuotedOppFieldName, FieldType.DateTime, RecordType.Opportunity, 0, false, "", null);
+				CreateField("Quote Item Line", FieldType.Boolean, RecordType.ProductServices, 0, false, "", null);
+				CreateField("Opportunity Total Line", FieldType.Boolean, RecordType.ProductServices, 0, false, "", null);
+				CreateField("Tax Code", FieldType.Boolean, RecordType.ProductServices, 0, false, "", null);
+			}
+			catch (Exception)
+			{
+			}
+		}
+		
+		
+		#region CreateField Simplification
+		public void CreateField(string Name)
+		{
+			try
+			{
+				FieldType type = FieldType.Currency;
+				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Contact, type);
+				SetDisplayName(fd, true);
+				UseInOwnerAutoNaming(fd, false);
+				fd.Attributes[FieldProperty.DecimalPrecision] = new DecimalPrecisionAttribute(13, 2);
+
+				actFramework.Fields.Save(fd);
+			}
+			catch
+			{
+			}
+		}
+		
+		// create yesno field
+		public void CreateYesNoField(string Name)
+			{
+				try
+				{
+					FieldType type = FieldType.Boolean;
+					FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Contact, type);
+					SetDisplayName(fd, true);
+					UseInOwnerAutoNaming(fd, false);
+
+					actFramework.Fields.Save(fd);
+				}
+				catch
+				{
+				}
+			}
+		
+		public void CreateCharField(string Name)
+		{
+			try
+			{
+				FieldType type = FieldType.Char;
+				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Contact, type);
+				SetDisplayName(fd, true);
+				UseInOwnerAutoNaming(fd, false);
+				
+				actFramework.Fields.Save(fd);
+			}
+			catch
+			{
+			}
+		}
+		
+		public void CreateCharField(string Name, int length)
+		{
+			try
+			{
+				FieldType type = FieldType.Char;
+				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Contact, type);
+				SetDisplayName(fd, true);
+					UseInOwnerAutoNaming(fd, false);
+					fd.Attributes[FieldProperty.Length] = new LengthAttribute(length);
+				
+				actFramework.Fields.Save(fd);
+			}
+			catch
+			{
+			}
+		}
+		
+		public void CreateMemoField(string Name)
+		{
+			try
+			{
+				FieldType type = FieldType.Memo;
+				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Contact, type);
+				SetDisplayName(fd, true);
+				UseInOwnerAutoNaming(fd, false);
+
+				actFramework.Fields.Save(fd);
+			}
+			catch
+			{
+			}
+		}
+		
+		public void CreateCompMemoField(string Name)
+		{
+			try
+			{
+				FieldType type = FieldType.Memo;
+				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Company, type);
+				SetDisplayName(fd, true);
+				UseInOwnerAutoNaming(fd, false);
+
+				actFramework.Fields.Save(fd);
+			}
+			catch
+			{
+			}
+		}
+		
+		public void CreatePriCharField(string Name)
+		{
+			try
+			{
+				FieldType type = FieldType.Char;
+				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Contact, type);
+				SetDisplayName(fd, true);
+				UseInOwnerAutoNaming(fd, false);
+				EnforceUniqueValues(fd, true);
+
+				actFramework.Fields.Save(fd);
+			}
+			catch
+			{
+			}
+		}
+
+			
+		public void CreateCompField(string Name)
+		{
+			try
+			{
+				FieldType type = FieldType.Currency;
+				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Company, type);
+				SetDisplayName(fd, true);
+				UseInOwnerAutoNaming(fd, false);
+				fd.Attributes[FieldProperty.DecimalPrecision] = new DecimalPrecisionAttribute(13, 2);
+
+				actFramework.Fields.Save(fd);
+			}
+			catch
+			{
+			}
+		}
+		
+
+		public void CreateCompCharField(string Name)
+		{
+			try
+			{
+				FieldType type = FieldType.Char;
+				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Company, type);
+				SetDisplayName(fd, true);
+				UseInOwnerAutoNaming(fd, false);
+
+				actFramework.Fields.Save(fd);
+			}
+			catch
+			{
+			}
+		}
+		
+		public void CreateCompCharField(string Name, int len)
+		{
+			try
+			{
+				FieldType type = FieldType.Char;
+				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Company, type);
+					UseInOwnerAutoNaming(fd, false);
+					fd.Attributes[FieldProperty.Length] = new LengthAttribute(len);
+					SetDisplayName(fd, true);
+
+				actFramework.Fields.Save(fd);
+			}
+			catch
+			{
+			}
+		}
+		
+		
+		
+		public void CreateFieldDate(string Name)
+		{
+			try
+			{
+				FieldType type = FieldType.Date;
+				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Contact, type);
+				SetDisplayName(fd, true);
+				UseInOwnerAutoNaming(fd, false);
+
+				actFramework.Fields.Save(fd);
+			}
+			catch
+			{
+			}
+		}
+		
+		
+		public void CreateCompFieldDate(string Name)
+		{
+			try
+			{
+				FieldType type = FieldType.Date;
+				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Company, type);
+				SetDisplayName(fd, true);
+				UseInOwnerAutoNaming(fd, false);
+
+				actFramework.Fields.Save(fd);
+			}
+			catch
+			{
+			}
+		}
+		
+		public void CreateOppCharField(string Name, ActFramework fwk)
+		{
+			try
+			{
+				FieldType type = FieldType.Char;
+				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Opportunity, type);
+				SetDisplayName(fd, true);
+
+				fwk.Fields.Save(fd);
+			}
+			catch
+			{
+			}
+		}
+
+		public void CreateProdServCharField(string Name, string DisplayName, ActFramework fwk)
+		{
+			try
+			{
+				FieldType type = FieldType.Char;
+				FieldDescriptor fd = new FieldDescriptor(DisplayName, Name, RecordType.ProductServices, type);
+				SetDisplayName(fd, true);
+
+				fwk.Fields.Save(fd);
+			}
+			catch
+			{
+			}
+		}
+
+		
+		#endregion
+		
+		#region FED Replacements
+
+		public string FindOpportunityFieldName(string OppAlias, ActFramework fwk)
+		{
+		    
+            MutableEntityFieldDescriptor[] fields = fwk.Opportunities.GetMutableEntityFieldDescriptors();
+            for (int i = 0; i < fields.Length; i++)
+            {
+                if (fields[i].FieldName.Equals(OppAlias))
+                {
+                    return (string)fields[i].FieldID;
+                }
+            }
+            return null;
+		}
+		
+		public string ProdServFed(string OppAlias, ActFramework fwk)
+		{
+		    
+		    CustomEntityFieldDescriptor[] fields = fwk.Products.OpportunityProductManager.GetCustomEntityFieldDescriptors() as CustomEntityFieldDescriptor[];
+            for (int i = 0; i < fields.Length; i++)
+            {
+                if (fields[i].FieldName.Equals(OppAlias))
+                {
+                    return (string)fields[i].FieldID;
+                }
+            }
+            return null;
+		}
+		
+
+		#endregion
+	}
+}

@@ -1,0 +1,549 @@
+using System;
+using System.Windows.Forms;
+
+using Act.Framework;
+
+using DevExpress.XtraEditors;
+using DevExpress.XtraWaitForm;
+
+using CalviVex.Schema;
+
+namespace CalviVex.SchemaUtility;
+
+public class LoginForm : XtraForm
+{
+	private ActFramework actFramework;
+
+	private System.ComponentModel.IContainer components;
+
+	private TextEdit databaseTextEdit;
+
+	private TextEdit userNameTextEdit;
+
+	private TextEdit passwordTextEdit;
+
+	private LabelControl databaseLabel;
+
+	private LabelControl userNameLabel;
+
+	private LabelControl passwordLabel;
+
+	private SimpleButton browseButton;
+
+	private SimpleButton okButton;
+
+	private SimpleButton cancelButton;
+
+	private PanelControl contentPanel;
+
+	private ProgressPanel progressPanel;
+
+	private string Password { get; set; }
+
+	private string UserName { get; set; }
+
+	private string DatabasePath { get; set; }
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	private void LoginForm_Load(object e, EventArgs o)
+	{
+		SetText(this, BuildTitle(GetText(this), GetResourceString(0), GetAssemblyVersion(GetAssemblyName(GetCurrentAssembly()))?.ToString()));
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	private void BrowseButton_Click(object e, EventArgs o)
+	{
+		XtraOpenFileDialog xtraOpenFileDialog = new XtraOpenFileDialog();
+		try
+		{
+			xtraOpenFileDialog.Filter = (string)GetResourceString(10);
+			xtraOpenFileDialog.RestoreDirectory = true;
+			if (ShowCommonDialog(xtraOpenFileDialog) == DialogResult.OK)
+			{
+				SetText(databaseTextEdit, xtraOpenFileDialog.FileName);
+				FocusControl(userNameTextEdit);
+			}
+		}
+		finally
+		{
+			if (xtraOpenFileDialog != null)
+			{
+				DisposeObject(xtraOpenFileDialog);
+			}
+		}
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	private void OkButton_Click(object e, EventArgs o)
+	{
+		try
+		{
+			if (IsEmptyText(GetText(databaseTextEdit)) || IsEmptyText(GetText(userNameTextEdit)))
+			{
+				throw new Exception((string)GetResourceString(78));
+			}
+			SetControlVisible(contentPanel, false);
+			SetControlVisible(progressPanel, true);
+			DatabasePath = (string)GetText(databaseTextEdit);
+			UserName = (string)GetText(userNameTextEdit);
+			Password = (string)GetText(passwordTextEdit);
+			System.ComponentModel.BackgroundWorker backgroundWorker = new System.ComponentModel.BackgroundWorker();
+			AddDoWorkHandler(backgroundWorker, new System.ComponentModel.DoWorkEventHandler(LoginWorker_DoWork));
+			AddWorkerCompletedHandler(backgroundWorker, new System.ComponentModel.RunWorkerCompletedEventHandler(LoginWorker_RunWorkerCompleted));
+			StartWorker(backgroundWorker);
+		}
+		catch (LockedDatabaseException)
+		{
+			XtraMessageBox.Show((string)GetResourceString(204), "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			SetControlVisible(contentPanel, true);
+			SetControlVisible(progressPanel, false);
+		}
+		catch (Exception ex2)
+		{
+			XtraMessageBox.Show(ex2.ToString(), "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			SetControlVisible(contentPanel, true);
+			SetControlVisible(progressPanel, false);
+		}
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	private void LoginWorker_RunWorkerCompleted(object e, System.ComponentModel.RunWorkerCompletedEventArgs o)
+	{
+		SetControlVisible(contentPanel, true);
+		SetControlVisible(progressPanel, false);
+		if (GetAsyncError(o) != null)
+		{
+			if (GetAsyncError(o) is LockedDatabaseException)
+			{
+				XtraMessageBox.Show((string)GetResourceString(370), "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
+			else
+			{
+				XtraMessageBox.Show((string)GetExceptionMessage(GetAsyncError(o)), "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
+			return;
+		}
+		ShowOrHideControl(this, false);
+		FieldBuilderForm fieldBuilderForm = new FieldBuilderForm(actFramework, true);
+		try
+		{
+			ShowFormDialog(fieldBuilderForm);
+			CloseForm(this);
+		}
+		finally
+		{
+			if (fieldBuilderForm != null)
+			{
+				DisposeObject(fieldBuilderForm);
+			}
+		}
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	private void LoginWorker_DoWork(object e, System.ComponentModel.DoWorkEventArgs o)
+	{
+		actFramework = new ActFramework();
+		LogOnToFramework(actFramework, DatabasePath, UserName, Password);
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	private void CancelButton_Click(object e, EventArgs o)
+	{
+		CloseForm(this);
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing && components != null)
+		{
+			DisposeObject(components);
+		}
+		base.Dispose(disposing);
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	private void InitializeComponent()
+	{
+		databaseTextEdit = new TextEdit();
+		userNameTextEdit = new TextEdit();
+		passwordTextEdit = new TextEdit();
+		databaseLabel = new LabelControl();
+		userNameLabel = new LabelControl();
+		passwordLabel = new LabelControl();
+		browseButton = new SimpleButton();
+		okButton = new SimpleButton();
+		cancelButton = new SimpleButton();
+		contentPanel = new PanelControl();
+		progressPanel = new ProgressPanel();
+		BeginInitProperties(databaseTextEdit.Properties);
+		BeginInitProperties(userNameTextEdit.Properties);
+		BeginInitProperties(passwordTextEdit.Properties);
+		BeginInitProperties(contentPanel);
+		SuspendControlLayout(contentPanel);
+		SuspendLayout();
+		SetLocation(databaseTextEdit, new System.Drawing.Point(5, 24));
+		SetName(databaseTextEdit, GetResourceString(534));
+		databaseTextEdit.Properties.ReadOnly = true;
+		databaseTextEdit.Properties.UseReadOnlyAppearance = false;
+		SetSize(databaseTextEdit, new System.Drawing.Size(455, 20));
+		SetTabIndex(databaseTextEdit, 0);
+		SetLocation(userNameTextEdit, new System.Drawing.Point(5, 75));
+		SetName(userNameTextEdit, GetResourceString(558));
+		SetSize(userNameTextEdit, new System.Drawing.Size(455, 20));
+		SetTabIndex(userNameTextEdit, 1);
+		SetLocation(passwordTextEdit, new System.Drawing.Point(5, 132));
+		SetName(passwordTextEdit, GetResourceString(582));
+		passwordTextEdit.Properties.UseSystemPasswordChar = true;
+		SetSize(passwordTextEdit, new System.Drawing.Size(455, 20));
+		SetTabIndex(passwordTextEdit, 2);
+		SetLocation(databaseLabel, new System.Drawing.Point(5, 5));
+		SetName(databaseLabel, GetResourceString(606));
+		SetSize(databaseLabel, new System.Drawing.Size(69, 13));
+		SetTabIndex(databaseLabel, 3);
+		SetText(databaseLabel, GetResourceString(636));
+		SetLocation(userNameLabel, new System.Drawing.Point(5, 56));
+		SetName(userNameLabel, GetResourceString(666));
+		SetSize(userNameLabel, new System.Drawing.Size(48, 13));
+		SetTabIndex(userNameLabel, 4);
+		SetText(userNameLabel, GetResourceString(696));
+		SetLocation(passwordLabel, new System.Drawing.Point(5, 113));
+		SetName(passwordLabel, GetResourceString(716));
+		SetSize(passwordLabel, new System.Drawing.Size(46, 13));
+		SetTabIndex(passwordLabel, 5);
+		SetText(passwordLabel, GetResourceString(746));
+		SetLocation(browseButton, new System.Drawing.Point(466, 22));
+		SetName(browseButton, GetResourceString(766));
+		SetSize(browseButton, new System.Drawing.Size(44, 23));
+		SetTabIndex(browseButton, 6);
+		SetText(browseButton, GetResourceString(788));
+		AddClickHandler(browseButton, new EventHandler(BrowseButton_Click));
+		okButton.Appearance.BackColor = GetAccentColor();
+		okButton.Appearance.Options.UseBackColor = true;
+		SetLocation(okButton, new System.Drawing.Point(181, 186));
+		SetName(okButton, GetResourceString(798));
+		SetSize(okButton, new System.Drawing.Size(75, 23));
+		SetTabIndex(okButton, 7);
+		SetText(okButton, GetResourceString(818));
+		AddClickHandler(okButton, new EventHandler(OkButton_Click));
+		SetLocation(cancelButton, new System.Drawing.Point(262, 186));
+		SetName(cancelButton, GetResourceString(834));
+		SetSize(cancelButton, new System.Drawing.Size(75, 23));
+		SetTabIndex(cancelButton, 8);
+		SetText(cancelButton, GetResourceString(854));
+		AddClickHandler(cancelButton, new EventHandler(CancelButton_Click));
+		contentPanel.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+		AddControl(GetControls(contentPanel), databaseLabel);
+		AddControl(GetControls(contentPanel), cancelButton);
+		AddControl(GetControls(contentPanel), databaseTextEdit);
+		AddControl(GetControls(contentPanel), okButton);
+		AddControl(GetControls(contentPanel), userNameTextEdit);
+		AddControl(GetControls(contentPanel), browseButton);
+		AddControl(GetControls(contentPanel), passwordTextEdit);
+		AddControl(GetControls(contentPanel), passwordLabel);
+		AddControl(GetControls(contentPanel), userNameLabel);
+		SetLocation(contentPanel, new System.Drawing.Point(12, 12));
+		SetName(contentPanel, GetResourceString(868));
+		SetSize(contentPanel, new System.Drawing.Size(528, 228));
+		SetTabIndex(contentPanel, 9);
+		progressPanel.Appearance.BackColor = GetTransparentColor();
+		progressPanel.Appearance.Options.UseBackColor = true;
+		progressPanel.ContentAlignment = System.Drawing.ContentAlignment.MiddleCenter;
+		SetLocation(progressPanel, new System.Drawing.Point(12, 12));
+		SetName(progressPanel, GetResourceString(898));
+		SetSize(progressPanel, new System.Drawing.Size(527, 223));
+		SetTabIndex(progressPanel, 10);
+		SetText(progressPanel, GetResourceString(898));
+		SetControlVisible(progressPanel, false);
+		SetAcceptButton(this, okButton);
+		SetAutoScaleDimensions(this, new System.Drawing.SizeF(6f, 13f));
+		SetAutoScaleMode(this, AutoScaleMode.Font);
+		SetClientSize(this, new System.Drawing.Size(551, 247));
+		AddControl(GetFormControls(this), contentPanel);
+		AddControl(GetFormControls(this), progressPanel);
+		SetBorderStyle(this, FormBorderStyle.FixedSingle);
+		IconOptions.Image = (System.Drawing.Image)CalviVex.SchemaUtility.Properties.Resources.Image;
+		SetMaximizeBox(this, false);
+		SetComponentName(this, GetResourceString(930));
+		SetStartPosition(this, FormStartPosition.CenterScreen);
+		SetText(this, GetResourceString(952));
+		AddLoadHandler(this, new EventHandler(LoginForm_Load));
+		EndInitProperties(databaseTextEdit.Properties);
+		EndInitProperties(userNameTextEdit.Properties);
+		EndInitProperties(passwordTextEdit.Properties);
+		EndInitProperties(contentPanel);
+		ResumeControlLayout(contentPanel, false);
+		PerformControlLayout(contentPanel);
+		ResumeLayout(false);
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static object GetText(object e)
+	{
+		return ((Control)e).Text;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static object GetResourceString(int e)
+	{
+		return ResourceStrings.Reader.GetString(e);
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static object GetCurrentAssembly()
+	{
+		return System.Reflection.Assembly.GetExecutingAssembly();
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static object GetAssemblyName(object e)
+	{
+		return ((System.Reflection.Assembly)e).GetName();
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static object GetAssemblyVersion(object e)
+	{
+		return ((System.Reflection.AssemblyName)e).Version;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static object BuildTitle(object e, object o, object s)
+	{
+		return (string)e + (string)o + (string)s;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void SetText(object e, object o)
+	{
+		((Control)e).Text = (string)o;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static DialogResult ShowCommonDialog(object e)
+	{
+		return ((System.Windows.Forms.CommonDialog)e).ShowDialog();
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static bool FocusControl(object e)
+	{
+		return ((Control)e).Focus();
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void DisposeObject(object e)
+	{
+		((IDisposable)e).Dispose();
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static bool IsEmptyText(object e)
+	{
+		return string.IsNullOrEmpty((string)e);
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void SetControlVisible(object e, bool o)
+	{
+		((Control)e).Visible = o;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void AddDoWorkHandler(object e, object o)
+	{
+		((System.ComponentModel.BackgroundWorker)e).DoWork += (System.ComponentModel.DoWorkEventHandler)o;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void AddWorkerCompletedHandler(object e, object o)
+	{
+		((System.ComponentModel.BackgroundWorker)e).RunWorkerCompleted += (System.ComponentModel.RunWorkerCompletedEventHandler)o;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void StartWorker(object e)
+	{
+		((System.ComponentModel.BackgroundWorker)e).RunWorkerAsync();
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static object GetAsyncError(object e)
+	{
+		return ((System.ComponentModel.AsyncCompletedEventArgs)e).Error;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static object GetExceptionMessage(object e)
+	{
+		return ((Exception)e).Message;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void ShowOrHideControl(object e, bool o)
+	{
+		((Control)e).Visible = o;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static DialogResult ShowFormDialog(object e)
+	{
+		return ((Form)e).ShowDialog();
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void CloseForm(object e)
+	{
+		((Form)e).Close();
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void LogOnToFramework(object e, object o, object s, object x)
+	{
+		((ActFramework)e).LogOn((string)o, (string)s, (string)x);
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void BeginInitProperties(object e)
+	{
+		((System.ComponentModel.ISupportInitialize)e).BeginInit();
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void SuspendControlLayout(object e)
+	{
+		((Control)e).SuspendLayout();
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void SetLocation(object e, System.Drawing.Point o)
+	{
+		((Control)e).Location = o;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void SetName(object e, object o)
+	{
+		((Control)e).Name = (string)o;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void SetSize(object e, System.Drawing.Size o)
+	{
+		((Control)e).Size = o;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void SetTabIndex(object e, int o)
+	{
+		((Control)e).TabIndex = o;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void AddClickHandler(object e, object o)
+	{
+		((Control)e).Click += (System.EventHandler)o;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static System.Drawing.Color GetAccentColor()
+	{
+		return System.Drawing.Color.DodgerBlue;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static object GetControls(object e)
+	{
+		return ((Control)e).Controls;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void AddControl(object e, object o)
+	{
+		((Control.ControlCollection)e).Add((Control)o);
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static System.Drawing.Color GetTransparentColor()
+	{
+		return System.Drawing.Color.Transparent;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void SetAcceptButton(object e, object o)
+	{
+		((Form)e).AcceptButton = (System.Windows.Forms.IButtonControl)o;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void SetAutoScaleDimensions(object e, System.Drawing.SizeF o)
+	{
+		((System.Windows.Forms.ContainerControl)e).AutoScaleDimensions = o;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void SetAutoScaleMode(object e, AutoScaleMode o)
+	{
+		((System.Windows.Forms.ContainerControl)e).AutoScaleMode = o;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void SetClientSize(object e, System.Drawing.Size o)
+	{
+		((Form)e).ClientSize = o;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static object GetFormControls(object e)
+	{
+		return ((Control)e).Controls;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void SetBorderStyle(object e, System.Windows.Forms.FormBorderStyle o)
+	{
+		((Form)e).FormBorderStyle = o;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void SetMaximizeBox(object e, bool o)
+	{
+		((Form)e).MaximizeBox = o;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void SetComponentName(object e, object o)
+	{
+		((Control)e).Name = (string)o;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void SetStartPosition(object e, FormStartPosition o)
+	{
+		((Form)e).StartPosition = o;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void AddLoadHandler(object e, object o)
+	{
+		((Form)e).Load += (System.EventHandler)o;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void EndInitProperties(object e)
+	{
+		((System.ComponentModel.ISupportInitialize)e).EndInit();
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void ResumeControlLayout(object e, bool o)
+	{
+		((Control)e).ResumeLayout(o);
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	internal static void PerformControlLayout(object e)
+	{
+		((Control)e).PerformLayout();
+	}
+}

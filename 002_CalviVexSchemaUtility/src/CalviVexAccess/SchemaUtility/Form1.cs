@@ -1,0 +1,474 @@
+using Act.Framework;
+using DevExpress.XtraDialogs;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using global::Schema;
+
+namespace CalviVex.SchemaUtility
+{
+    public partial class Form1 : Form
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void BuildCompany()
+        {
+            lbl_status.Text = $"Build Company Entity...";
+            Application.DoEvents();
+            actFramework.Database.LockDatabase(DatabaseLockReason.SchemaChange);
+
+            try
+            {
+                var comp = CompFed("Address1");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build Address1 Field...";
+                    Application.DoEvents();
+                    CreateCompField("Address1");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("Address2");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build Address2 Field...";
+                    Application.DoEvents();
+                    CreateCompField("Address2");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("City");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build City Field...";
+                    Application.DoEvents();
+                    CreateCompField("City");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("State");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build State Field...";
+                    Application.DoEvents();
+                    CreateCompField("State");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("Zip");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build Zip Field...";
+                    Application.DoEvents();
+                    CreateCompField("Zip");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("Zip4");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build Zip4 Field...";
+                    Application.DoEvents();
+                    CreateCompField("Zip4");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("Phone");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build Phone Field...";
+                    Application.DoEvents();
+                    CreateCompField("Phone");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("Fax");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build Fax Field...";
+                    Application.DoEvents();
+                    CreateCompField("Fax");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("Email");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build Email Field...";
+                    Application.DoEvents();
+                    CreateCompField("Email");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("Web");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build Web Field...";
+                    Application.DoEvents();
+                    CreateCompField("Web");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("Contact");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build Contact Field...";
+                    Application.DoEvents();
+                    CreateCompField("Contact");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("Title");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build Title Field...";
+                    Application.DoEvents();
+                    CreateCompField("Title");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("TaxID");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build TaxID Field...";
+                    Application.DoEvents();
+                    CreateCompCharField("TaxID");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("SalesTaxAlloc");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build SalesTaxAlloc Field...";
+                    Application.DoEvents();
+                    CreateCompFieldDate("SalesTaxAlloc");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("UpdatePrefix");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build UpdatePrefix Field...";
+                    Application.DoEvents();
+                    CreateCompCharField("UpdatePrefix");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("CustomerIdPrefix");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build CustomerIdPrefix Field...";
+                    Application.DoEvents();
+                    CreateCompCharField("CustomerIdPrefix");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("OrderIdPrefix");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build OrderIdPrefix Field...";
+                    Application.DoEvents();
+                    CreateCompCharField("OrderIdPrefix");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("ShipmentIdPrefix");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build ShipmentIdPrefix Field...";
+                    Application.DoEvents();
+                    CreateCompCharField("ShipmentIdPrefix");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("CheckIdPrefix");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build CheckIdPrefix Field...";
+                    Application.DoEvents();
+                    CreateCompCharField("CheckIdPrefix");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("PriceUpdatePrefix");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build PriceUpdatePrefix Field...";
+                    Application.DoEvents();
+                    CreateCompField("PriceUpdatePrefix");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("VendUpdatePrefix");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build VendUpdatePrefix Field...";
+                    Application.DoEvents();
+                    CreateCompField("VendUpdatePrefix");
+                }
+            }
+            catch { }
+
+            actFramework.Database.UnlockDatabase();
+            actFramework.Database.LockDatabase(DatabaseLockReason.SchemaChange);
+
+            try
+            {
+                var comp = CompFed("UcolCode1");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build UcolCode1 Field...";
+                    Application.DoEvents();
+                    CreateCompField("UcolCode1");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("UcolCode2");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build UcolCode2 Field...";
+                    Application.DoEvents();
+                    CreateCompField("UcolCode2");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("UcolCode3");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build UcolCode3 Field...";
+                    Application.DoEvents();
+                    CreateCompField("UcolCode3");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("UcolCode4");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build UcolCode4 Field...";
+                    Application.DoEvents();
+                    CreateCompField("UcolCode4");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("UcolCode5");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build UcolCode5 Field...";
+                    Application.DoEvents();
+                    CreateCompField("UcolCode5");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("UcolCode6");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build UcolCode6 Field...";
+                    Application.DoEvents();
+                    CreateCompField("UcolCode6");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("UcolCode7");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build UcolCode7 Field...";
+                    Application.DoEvents();
+                    CreateCompField("UcolCode7");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("UcolCode8");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build UcolCode8 Field...";
+                    Application.DoEvents();
+                    CreateCompField("UcolCode8");
+                }
+            }
+            catch { }
+
+            Application.DoEvents();
+            actFramework.Database.UnlockDatabase();
+            actFramework.Database.LockDatabase(DatabaseLockReason.SchemaChange);
+
+            try
+            {
+                var comp = CompFed("UcolHead1");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build UcolHead1 Field...";
+                    Application.DoEvents();
+                    CreateCompField("UcolHead1");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("UcolHead2");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build UcolHead2 Field...";
+                    Application.DoEvents();
+                    CreateCompField("UcolHead2");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("UcolHead3");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build UcolHead3 Field...";
+                    Application.DoEvents();
+                    CreateCompField("UcolHead3");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("UcolHead4");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build UcolHead4 Field...";
+                    Application.DoEvents();
+                    CreateCompField("UcolHead4");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("UcolHead5");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build UcolHead5 Field...";
+                    Application.DoEvents();
+                    CreateCompField("UcolHead5");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("UcolHead6");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build UcolHead6 Field...";
+                    Application.DoEvents();
+                    CreateCompField("UcolHead6");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("UcolHead7");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build UcolHead7 Field...";
+                    Application.DoEvents();
+                    CreateCompField("UcolHead7");
+                }
+            }
+            catch { }
+
+            try
+            {
+                var comp = CompFed("UcolHead8");
+                if (comp is null)
+                {
+                    lbl_status.Text = $"Build UcolHead8 Field...";
+                    Application.DoEvents();
+                    CreateCompField("UcolHead8");
+                }
+            }
+            catch { }
+
+            lbl_status.Text = $"Company.Exe rebuild complete";
+            Application.DoEvents();
+            actFramework.Database.UnlockDatabase();
+        }
+    }
+}
