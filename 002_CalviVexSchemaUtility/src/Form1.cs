@@ -17,7 +17,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                if (CompFed("Estate_6") == null)
+                if (FindCompanyField("Estate_6") == null)
                 {
                     lbl_status.Text = "Dropping\nindexes ...";
                     Application.DoEvents();
@@ -30,7 +30,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                if (CompFed("Base1_6") == null)
+                if (FindCompanyField("Base1_6") == null)
                 {
                     lbl_status.Text = "Dropping indexes ...";
                     Application.DoEvents();
@@ -42,7 +42,7 @@ namespace CalviVex.SchemaUtility
             }
             try
             {
-                if (CompFed("Base2_6") == null)
+                if (FindCompanyField("Base2_6") == null)
                 {
                     lbl_status.Text = "Dropping indexes ...";
                     Application.DoEvents();
@@ -55,7 +55,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                if (CompFed("FeatureSummary_6") == null)
+                if (FindCompanyField("FeatureSummary_6") == null)
                 {
                     lbl_status.Text = "Dropping\nindexes ...";
                     Application.DoEvents();
@@ -68,7 +68,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                if (CompFed("BaseArea_6") == null)
+                if (FindCompanyField("BaseArea_6") == null)
                 {
                     lbl_status.Text = "Dropping\nindexes ...";
                     Application.DoEvents();
@@ -81,7 +81,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                if (CompFed("Loss_6") == null)
+                if (FindCompanyField("Loss_6") == null)
                 {
                     lbl_status.Text = "Dropping\nindexes ...";
                     Application.DoEvents();
@@ -94,7 +94,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                if (CompFed("AddressFlag_9") == null)
+                if (FindCompanyField("AddressFlag_9") == null)
                 {
                     lbl_status.Text = "Dropping\nindexes ...";
                     Application.DoEvents();
@@ -107,7 +107,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                if (CompFed("Contact_9") == null)
+                if (FindCompanyField("Contact_9") == null)
                 {
                     lbl_status.Text = "Dropping indexes ...";
                     Application.DoEvents();
@@ -120,7 +120,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                if (CompFed("Assets_9") == null)
+                if (FindCompanyField("Assets_9") == null)
                 {
                     lbl_status.Text = "Dropping\nindexes ...";
                     Application.DoEvents();
@@ -133,7 +133,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                if (CompFed("Card_9") == null)
+                if (FindCompanyField("Card_9") == null)
                 {
                     lbl_status.Text = "Dropping indexes ...";
                     Application.DoEvents();
@@ -146,7 +146,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                if (CompFed("Qualifications_9") == null)
+                if (FindCompanyField("Qualifications_9") == null)
                 {
                     lbl_status.Text = "Dropping indexes ...";
                     Application.DoEvents();
@@ -159,7 +159,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                if (CompFed("IDNo_9") == null)
+                if (FindCompanyField("IDNo_9") == null)
                 {
                     lbl_status.Text = "Dropping\nindexes ...";
                     Application.DoEvents();
@@ -172,7 +172,7 @@ namespace CalviVex.SchemaUtility
 
             try
             { 
-                if (CompFed("Dependants_9") == null)
+                if (FindCompanyField("Dependants_9") == null)
                 {
                     lbl_status.Text = "Dropping indexes ...";
                     Application.DoEvents();
@@ -185,7 +185,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                if (CompFed("Status_9") == null)
+                if (FindCompanyField("Status_9") == null)
                 {
                     lbl_status.Text = "Dropping\nindexes ...";
                     Application.DoEvents();
@@ -203,7 +203,7 @@ namespace CalviVex.SchemaUtility
 
             try
             { 
-                if (CompFed("Nationality_9") == null)
+                if (FindCompanyField("Nationality_9") == null)
                 {
                     lbl_status.Text = "Dropping indexes ...";
                     Application.DoEvents();
@@ -216,7 +216,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                if (CompFed("Residency_9") == null)
+                if (FindCompanyField("Residency_9") == null)
                 {
                     lbl_status.Text = "Dropping\nindexes ...";
                     Application.DoEvents();
@@ -229,7 +229,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                if (CompFed("Department_9") == null)
+                if (FindCompanyField("Department_9") == null)
                 {
                     lbl_status.Text = "Dropping indexes ...";
                     Application.DoEvents();
@@ -242,7 +242,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                if (CompFed("Type_9") == null)
+                if (FindCompanyField("Type_9") == null)
                 {
                     lbl_status.Text = "Dropping\nindexes ...";
                     Application.DoEvents();
@@ -255,7 +255,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                if (CompFed("Estate_9") == null)
+                if (FindCompanyField("Estate_9") == null)
                 {
                     lbl_status.Text = "Dropping indexes ...";
                     Application.DoEvents();
@@ -268,7 +268,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                if (CompFed("AccountNo_9") == null)
+                if (FindCompanyField("AccountNo_9") == null)
                 {
                     lbl_status.Text = "Dropping indexes ...";
                     Application.DoEvents();
@@ -281,7 +281,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                if (CompFed("Sel_9") == null)
+                if (FindCompanyField("Sel_9") == null)
                 {
                     lbl_status.Text = "Dropping indexes ...";
                     Application.DoEvents();
@@ -294,7 +294,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                if (CompFed("PaidAmountE") == null)
+                if (FindCompanyField("PaidAmountE") == null)
                 {
                     lbl_status.Text = "Dropping indexes ...";
                     Application.DoEvents();
@@ -307,7 +307,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                if (CompFed("LabourCost_4") == null)
+                if (FindCompanyField("LabourCost_4") == null)
                 {
                     lbl_status.Text = "Dropping indexes ...";
                     Application.DoEvents();
@@ -320,7 +320,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                if (CompFed("BaseStock_10") == null)
+                if (FindCompanyField("BaseStock_10") == null)
                 {
                     lbl_status.Text = "Dropping indexes ...";
                     Application.DoEvents();
@@ -333,7 +333,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                if (CompFed("Exported_10") == null)
+                if (FindCompanyField("Exported_10") == null)
                 {
                     lbl_status.Text = "Dropping indexes ...";
                     Application.DoEvents();
@@ -346,7 +346,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                if (CompFed("AccountNo_10") == null)
+                if (FindCompanyField("AccountNo_10") == null)
                 {
                     lbl_status.Text = "Dropping indexes ...";
                     Application.DoEvents();
@@ -359,7 +359,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                if (CompFed("AccountingCategory_10") == null)
+                if (FindCompanyField("AccountingCategory_10") == null)
                 {
                     lbl_status.Text = "Dropping indexes ...";
                     Application.DoEvents();
@@ -372,7 +372,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                if (CompFed("QuoteCategory_10") == null)
+                if (FindCompanyField("QuoteCategory_10") == null)
                 {
                     lbl_status.Text = "Dropping\nindexes ...";
                     Application.DoEvents();

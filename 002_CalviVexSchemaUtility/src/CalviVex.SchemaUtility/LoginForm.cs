@@ -45,6 +45,12 @@ public class LoginForm : XtraForm
 	private string DatabasePath { get; set; }
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	public LoginForm()
+	{
+		InitializeComponent();
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	private void LoginForm_Load(object e, EventArgs o)
 	{
 		SetText(this, BuildTitle(GetText(this), GetResourceString(0), GetAssemblyVersion(GetAssemblyName(GetCurrentAssembly()))?.ToString()));

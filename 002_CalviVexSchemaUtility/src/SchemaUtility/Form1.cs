@@ -179,5 +179,17 @@ namespace CalviVex.SchemaUtility {
             }
         }
         #endregion
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static string GetString(int e)
+        {
+            return ResourceStrings.Reader.GetString(e);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void WriteLine(string e)
+        {
+            System.Console.WriteLine(e);
+        }
     }
 }

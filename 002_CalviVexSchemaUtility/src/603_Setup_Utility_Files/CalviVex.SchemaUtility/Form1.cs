@@ -16,8 +16,12 @@ namespace CalviVex.SchemaUtility
 	{
 		private static ActFramework actFramework;
 
-        public static readonly string QBSALESDATA_TABLE_NAME;
-        public static readonly string QBSALESITEMS_TABLE_NAME;
+        public static readonly string QBSALESDATA_TABLE_NAME = CalviVex.Schema.FieldBuilderForm.QBSALESDATA_TABLE_NAME;
+        public static readonly string QBSALESITEMS_TABLE_NAME = CalviVex.Schema.FieldBuilderForm.QBSALESITEMS_TABLE_NAME;
+        public static readonly string MasterOppTotalFieldName = "Master Opportunity Total";
+        public static readonly string MasterOppFieldName = "Master Opportunity";
+        public static readonly string MasterOppDateFieldName = "Master Opportunity Date";
+        public static readonly string QuotedOppFieldName = "Quoted Opportunity Date";
 
 		private System.ComponentModel.IContainer components;
 		public System.Windows.Forms.GroupBox groupBox1;
@@ -209,6 +213,24 @@ namespace CalviVex.SchemaUtility
 		
 		
 		#region CreateField Simplification
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		internal static void SetDisplayName(object e, bool o)
+		{
+			((FieldDescriptor)e).AllowEmpty = o;
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		internal static void UseInOwnerAutoNaming(object e, bool o)
+		{
+			((FieldDescriptor)e).IsTracked = o;
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		internal static void EnforceUniqueValues(object e, bool o)
+		{
+			((FieldDescriptor)e).IsPrimary = o;
+		}
+
 		public void CreateField(string Name)
 		{
 			try

@@ -1,8 +1,6 @@
 using Act.Framework;
-using DevExpress.XtraDialogs;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using global::Schema;
 
 namespace CalviVex.SchemaUtility
 {
@@ -17,7 +15,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("Address1");
+                var comp = FindCompanyField("Address1");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build Address1 Field...";
@@ -29,7 +27,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("Address2");
+                var comp = FindCompanyField("Address2");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build Address2 Field...";
@@ -41,7 +39,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("City");
+                var comp = FindCompanyField("City");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build City Field...";
@@ -53,7 +51,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("State");
+                var comp = FindCompanyField("State");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build State Field...";
@@ -65,7 +63,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("Zip");
+                var comp = FindCompanyField("Zip");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build Zip Field...";
@@ -77,7 +75,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("Zip4");
+                var comp = FindCompanyField("Zip4");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build Zip4 Field...";
@@ -89,7 +87,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("Phone");
+                var comp = FindCompanyField("Phone");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build Phone Field...";
@@ -101,7 +99,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("Fax");
+                var comp = FindCompanyField("Fax");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build Fax Field...";
@@ -113,7 +111,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("Email");
+                var comp = FindCompanyField("Email");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build Email Field...";
@@ -125,7 +123,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("Web");
+                var comp = FindCompanyField("Web");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build Web Field...";
@@ -137,7 +135,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("Contact");
+                var comp = FindCompanyField("Contact");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build Contact Field...";
@@ -149,7 +147,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("Title");
+                var comp = FindCompanyField("Title");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build Title Field...";
@@ -161,7 +159,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("TaxID");
+                var comp = FindCompanyField("TaxID");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build TaxID Field...";
@@ -173,7 +171,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("SalesTaxAlloc");
+                var comp = FindCompanyField("SalesTaxAlloc");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build SalesTaxAlloc Field...";
@@ -185,7 +183,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("UpdatePrefix");
+                var comp = FindCompanyField("UpdatePrefix");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build UpdatePrefix Field...";
@@ -197,7 +195,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("CustomerIdPrefix");
+                var comp = FindCompanyField("CustomerIdPrefix");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build CustomerIdPrefix Field...";
@@ -209,7 +207,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("OrderIdPrefix");
+                var comp = FindCompanyField("OrderIdPrefix");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build OrderIdPrefix Field...";
@@ -221,7 +219,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("ShipmentIdPrefix");
+                var comp = FindCompanyField("ShipmentIdPrefix");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build ShipmentIdPrefix Field...";
@@ -233,7 +231,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("CheckIdPrefix");
+                var comp = FindCompanyField("CheckIdPrefix");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build CheckIdPrefix Field...";
@@ -245,7 +243,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("PriceUpdatePrefix");
+                var comp = FindCompanyField("PriceUpdatePrefix");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build PriceUpdatePrefix Field...";
@@ -257,7 +255,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("VendUpdatePrefix");
+                var comp = FindCompanyField("VendUpdatePrefix");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build VendUpdatePrefix Field...";
@@ -272,7 +270,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("UcolCode1");
+                var comp = FindCompanyField("UcolCode1");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build UcolCode1 Field...";
@@ -284,7 +282,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("UcolCode2");
+                var comp = FindCompanyField("UcolCode2");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build UcolCode2 Field...";
@@ -296,7 +294,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("UcolCode3");
+                var comp = FindCompanyField("UcolCode3");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build UcolCode3 Field...";
@@ -308,7 +306,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("UcolCode4");
+                var comp = FindCompanyField("UcolCode4");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build UcolCode4 Field...";
@@ -320,7 +318,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("UcolCode5");
+                var comp = FindCompanyField("UcolCode5");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build UcolCode5 Field...";
@@ -332,7 +330,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("UcolCode6");
+                var comp = FindCompanyField("UcolCode6");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build UcolCode6 Field...";
@@ -344,7 +342,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("UcolCode7");
+                var comp = FindCompanyField("UcolCode7");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build UcolCode7 Field...";
@@ -356,7 +354,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("UcolCode8");
+                var comp = FindCompanyField("UcolCode8");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build UcolCode8 Field...";
@@ -372,7 +370,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("UcolHead1");
+                var comp = FindCompanyField("UcolHead1");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build UcolHead1 Field...";
@@ -384,7 +382,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("UcolHead2");
+                var comp = FindCompanyField("UcolHead2");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build UcolHead2 Field...";
@@ -396,7 +394,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("UcolHead3");
+                var comp = FindCompanyField("UcolHead3");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build UcolHead3 Field...";
@@ -408,7 +406,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("UcolHead4");
+                var comp = FindCompanyField("UcolHead4");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build UcolHead4 Field...";
@@ -420,7 +418,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("UcolHead5");
+                var comp = FindCompanyField("UcolHead5");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build UcolHead5 Field...";
@@ -432,7 +430,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("UcolHead6");
+                var comp = FindCompanyField("UcolHead6");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build UcolHead6 Field...";
@@ -444,7 +442,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("UcolHead7");
+                var comp = FindCompanyField("UcolHead7");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build UcolHead7 Field...";
@@ -456,7 +454,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = CompFed("UcolHead8");
+                var comp = FindCompanyField("UcolHead8");
                 if (comp is null)
                 {
                     lbl_status.Text = $"Build UcolHead8 Field...";

@@ -2,7 +2,6 @@ using System.Resources;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Act.Framework;
-using DevExpress.XtraDialogs;
 
 namespace CalviVex.SchemaUtility
 {
@@ -112,7 +111,7 @@ namespace CalviVex.SchemaUtility
             }
             try
             {
-                if (CompFed("OciDateVcardSent") == null)
+                if (FindCompanyField("OciDateVcardSent") == null)
                 {
                     lbl_status.Text = "Adding field:OCI_DATE_VCARD_SENT.";
                     Application.DoEvents();
