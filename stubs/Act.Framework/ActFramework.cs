@@ -125,13 +125,13 @@ namespace Act.Framework
                     schema.PickLists.Add(pickList);
                 }
                 else if (c[0] == "table")
-                    schema.Tables.Add(new CustomEntityDescriptor(c[1], c[2], (RecordType)Enum.Parse(typeof(RecordType), c[3])));
+                    schema.Tables.Add(new CustomEntityDescriptor(c[1], c[2], RecordType.Parse(c[3])));
                 else if (c[0] == "field")
                 {
                     CustomEntityDescriptor table = schema.FindTable(c[1]);
                     var type = (FieldDataType)Enum.Parse(typeof(FieldDataType), c[4]);
                     FieldDescriptor field = table != null ? new FieldDescriptor(c[3], c[2], table, type)
-                        : new FieldDescriptor(c[3], c[2], (RecordType)Enum.Parse(typeof(RecordType), c[1]), type);
+                        : new FieldDescriptor(c[3], c[2], RecordType.Parse(c[1]), type);
                     foreach (string[] a in c.Skip(5).Select(a => a.Split('=')))
                     {
                         int[] n = a[1].Split(',').Select(v => int.TryParse(v, out int i) ? i : 0).ToArray();

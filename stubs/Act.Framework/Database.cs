@@ -8,7 +8,21 @@ using Act.Framework.PickLists;
 
 namespace Act.Framework.Database
 {
-    public enum RecordType { Contact, Company, Opportunity, OpportunityProduct, ProductServices = OpportunityProduct, Action }
+    // A record type of the database; ProductServices is another name of OpportunityProduct.
+    public sealed class RecordType
+    {
+        public static readonly RecordType Contact = new RecordType("Contact"), Company = new RecordType("Company"), Opportunity = new RecordType("Opportunity"),
+            OpportunityProduct = new RecordType("OpportunityProduct"), ProductServices = OpportunityProduct, Action = new RecordType("Action");
+
+        private readonly string name;
+
+        private RecordType(string name) { this.name = name; }
+
+        public override string ToString() => name;
+
+        internal static RecordType Parse(string name) =>
+            new[] { Contact, Company, Opportunity, OpportunityProduct, Action }.FirstOrDefault(r => r.name == name) ?? throw new FormatException("No record type is named " + name + ".");
+    }
 
     public enum FieldDataType { Character, Char = Character, Boolean, YesNo = Boolean, Integer, Number, Decimal, Currency, Memo, Date, DateTime, CaseReference }
 

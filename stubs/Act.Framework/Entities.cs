@@ -71,7 +71,7 @@ namespace Act.Framework.MutableEntities
 
 namespace Act.Framework.CustomEntities
 {
-    public enum ParentEntity { Contact = RecordType.Contact, Company = RecordType.Company }
+    public enum ParentEntity { Contact, Company }
 
     public class CustomEntityDescriptor
     {
@@ -121,7 +121,7 @@ namespace Act.Framework.CustomEntities
             SchemaFile schema = fwk.Schema;
             if (schema.FindTable(name) != null)
                 throw new InvalidOperationException("The custom table " + name + " already exists.");
-            var table = new CustomEntityDescriptor(name, displayName, (RecordType)parent);
+            var table = new CustomEntityDescriptor(name, displayName, RecordType.Parse(parent.ToString()));
             schema.Tables.Add(table);
             schema.Write();
             return table;
