@@ -7,45 +7,72 @@ namespace CalviVex.SchemaUtility.Tests
 {
     public class Form1Tests
     {
-        private static (Form1 form, Ui ui) Build(string path)
+        // Fills in the log-on boxes, unticks the given boxes and presses the lower-left button; gives the messages shown.
+        private static string[] Build(string path, params string[] untick)
         {
-            var form = new Form1();
-            form.Show();
-            Ui.Get<TextBox>(form, "filePathTextBox").Text = path;
-            Ui.Get<TextBox>(form, "secondaryTextBox").Text = "Admin";
-            var ui = new Ui(f => false);
-            Ui.Get<Button>(form, "browseButton").PerformClick();
-            return (form, ui);
+            using (var form = new Form1())
+            using (var ui = new Ui(f => false))
+            {
+                form.Show();
+                Ui.Get<TextBox>(form, "filePathTextBox").Text = path;
+                Ui.Get<TextBox>(form, "secondaryTextBox").Text = "Admin";
+                foreach (string box in untick)
+                    ((CheckBox)typeof(Form1).GetField(box).GetValue(form)).Checked = false;
+                Ui.Get<Button>(form, "browseButton").PerformClick();
+                if (File.Exists(path))
+                    Assert.Equal("Complete", form.lbl_status.Text);
+                return ui.Messages.ToArray();
+            }
         }
 
         [Fact]
         public void BuildWritesEveryGroupIntoTheDatabaseOnce()
         {
             string path = Ui.NewDatabase();
-            var (form, ui) = Build(path);
-            using (form)
-            using (ui)
-            {
-                Assert.Equal(new[] { "Complete" }, ui.Messages);
-                Assert.Equal("Complete", form.lbl_status.Text);
-            }
-            string[] first = File.ReadAllLines(path);
-            Assert.Contains("table\tQBSALESDATA\tQBSALESDATA\tContact", first);
-            Assert.Contains("table\tQBSALESITEMS\tQBSALESITEMS\tContact", first);
-            Assert.Contains("field\tQBSALESITEMS\tQB_TxnLineId\tTxnLineId\tCharacter\tlength=25", first);
-            Assert.Contains("field\tQBSALESDATA\tQB_SALESTAX\tSales Tax\tCurrency\tprecision=16,2", first);
-            Assert.Contains("field\tContact\tOciCustom15\tOciCustom15\tCharacter\tlength=255", first);
-            Assert.Contains("field\tCompany\tUcolHead8\tUcolHead8\tCurrency\tprecision=13,2", first);
-            Assert.Contains("field\tContact\tCustomField3\tCustomField3\tCurrency\tprecision=13,2", first);
-            Assert.Contains("field\tCompany\tQuoteCategory_10\tQuoteCategory_10\tCurrency\tprecision=13,2", first);
-            Assert.Contains("field\tOpportunity\tact_text_02_spc\tact_text_02_spc\tCharacter", first);
-            Assert.Contains("field\tOpportunityProduct\tproduct_model\tproduct_ean\tCharacter", first);
-            Assert.Contains("field\tContact\tst_ctext1_18_datetime\tst_ctext1_18_datetime\tDate", first);
-            Assert.Contains("field\tOpportunity\tMaster Opportunity\tMaster Opportunity\tCharacter\tlength=100", first);
-            Assert.Contains("field\tOpportunityProduct\tTax Code\tTax Code\tBoolean", first);
+            Assert.Equal(new[] { "Complete" }, Build(path));
 
-            Build(path).form.Dispose();
-            Assert.Equal(first, File.ReadAllLines(path));
+            string[] schema = File.ReadAllLines(path);
+            foreach (string line in new[] {
+                "table\tQBSALESDATA\tQBSALESDATA\tContact", "table\tQBSALESITEMS\tQBSALESITEMS\tContact",
+                "field\tQBSALESITEMS\tQB_TxnLineId\tTxnLineId\tCharacter\tlength=25",
+                "field\tQBSALESDATA\tQB_SALESTAX\tSales Tax\tCurrency\tprecision=16,2",
+                "field\tQBSALESDATA\tQB_Type\tType\tCharacter\tlength=50",
+                "field\tContact\tOciCustom15\tOciCustom15\tCharacter\tlength=255",
+                "field\tCompany\tUcolHead8\tUcolHead8\tCurrency\tprecision=13,2",
+                "field\tContact\tCustomField3\tCustomField3\tCurrency\tprecision=13,2",
+                "field\tCompany\tQuoteCategory_10\tQuoteCategory_10\tCurrency\tprecision=13,2",
+                "field\tOpportunity\tact_text_02_spc\tact_text_02_spc\tCharacter",
+                "field\tOpportunityProduct\tproduct_model\tproduct_ean\tCharacter",
+                "field\tContact\tst_ctext1_18_datetime\tst_ctext1_18_datetime\tDate",
+                "field\tOpportunity\tMaster Opportunity\tMaster Opportunity\tCharacter\tlength=100",
+                "field\tOpportunityProduct\tTax Code\tTax Code\tBoolean" })
+                Assert.Contains(line, schema);
+            Assert.Single(schema, l => l.StartsWith("field\tQBSALESDATA\tQB_CLASS\t"));
+
+            Build(path);
+            Assert.Equal(schema, File.ReadAllLines(path));
+        }
+
+        [Fact]
+        public void UntickedGroupsAreNotBuiltAndSchemaFieldsReachTheActionTable()
+        {
+            string path = Ui.NewDatabase("table\tTask_Ref_01\tTask_Ref_01\tAction\n");
+            Build(path, "chk_ContactFields", "chk_CustomTables", "chkQuotingFields");
+            string[] schema = File.ReadAllLines(path);
+
+            Assert.Contains("field\tTask_Ref_01\tMy Customer Field\tMyCustomerField\tCaseReference", schema);
+            Assert.Contains("field\tCompany\tQuoteCategory_10\tQuoteCategory_10\tCurrency\tprecision=13,2", schema);
+            Assert.DoesNotContain(schema, l => l.Contains("\tOciCustom15\t") || l.Contains("\tCustomField3\t") || l.StartsWith("table\tQBSALES") || l.Contains("\tMaster Opportunity\t"));
+        }
+
+        [Fact]
+        public void AMissingDatabaseShowsTheLogOnErrorAndBuildsNothing()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "missing-" + Path.GetRandomFileName());
+            string message = Assert.Single(Build(path));
+
+            Assert.Contains(path, message);
+            Assert.False(File.Exists(path));
         }
     }
 }
