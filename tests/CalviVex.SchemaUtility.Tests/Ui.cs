@@ -45,6 +45,10 @@ namespace CalviVex.SchemaUtility.Tests
         public static T Get<T>(object owner, string name) =>
             (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
 
+        // The string at offset in the utility's string table.
+        public static string Text(int offset) =>
+            (string)typeof(LoginForm).Assembly.GetType("CalviVex.SchemaUtility.ResourceStrings+Reader").GetMethod("GetString", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { offset });
+
         public static string NewDatabase(string contents = "")
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".pad");
