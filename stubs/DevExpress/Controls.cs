@@ -192,8 +192,6 @@ namespace DevExpress.XtraWaitForm
 
         public XtraEditors.AppearanceObject Appearance { get; }
         public ContentAlignment ContentAlignment { get; set; } = ContentAlignment.MiddleLeft;
-        public string Caption { get; set; } = "Please Wait";
-        public string Description { get; set; } = "Loading ...";
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -206,7 +204,7 @@ namespace DevExpress.XtraWaitForm
             };
             using (format)
             using (var brush = new SolidBrush(ForeColor))
-                e.Graphics.DrawString(Caption + Environment.NewLine + Description, Font, brush, ClientRectangle, format);
+                e.Graphics.DrawString("Please Wait" + Environment.NewLine + "Loading ...", Font, brush, ClientRectangle, format);
         }
     }
 }
