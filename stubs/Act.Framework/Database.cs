@@ -126,8 +126,6 @@ namespace Act.Framework.Database
         public void Save(FieldDescriptor field)
         {
             SchemaFile schema = fwk.Schema;
-            if (field.Table != null && schema.FindTable(field.Table.Name) == null)
-                throw new InvalidOperationException("The custom table " + field.Table.Name + " does not exist.");
             if (Select(field.RecordType, field.Table).Find(field.Name) != null)
                 throw new InvalidOperationException("The field " + field.Name + " already exists in " + field.Owner + ".");
             schema.Fields.Add(field);

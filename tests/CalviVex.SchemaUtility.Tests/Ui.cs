@@ -55,8 +55,5 @@ namespace CalviVex.SchemaUtility.Tests
             File.WriteAllText(path, contents);
             return path;
         }
-
-        public static string[] Fields(string path, string owner) =>
-            File.ReadAllLines(path).Where(l => l.StartsWith("field\t" + owner + "\t")).ToArray();
     }
 }
