@@ -137,7 +137,7 @@ namespace Act.Framework.Database
         public void Delete(FieldDescriptor field)
         {
             SchemaFile schema = fwk.Schema;
-            schema.Fields.RemoveAll(f => f.BelongsTo(field.RecordType, field.Table) && string.Equals(f.Name, field.Name, StringComparison.OrdinalIgnoreCase));
+            schema.Fields.Remove(Select(field.RecordType, field.Table).Find(field.Name));
             schema.Write();
         }
 
