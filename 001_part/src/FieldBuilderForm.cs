@@ -1185,7 +1185,7 @@ namespace CalviVex.Schema
                 CustomEntityDescriptor Data = null;
                 try
                 {
-                    CustomEntityDescriptor[] Subs = ActFwk.CustomEntities.GetCustomSubEntities(RecordType.Contact);
+                    CustomEntityDescriptor[] Subs = ActFwk.CustomEntities.GetCustomSubEntities(RecordType.Company);
                     for (int i = 0; i < Subs.Length; i++)
                     {
                         if (Subs[i].DisplayName == "QBSALESDATA")
@@ -1272,9 +1272,10 @@ namespace CalviVex.Schema
                     bool picklistExists = false;
                     foreach (Act.Framework.PickLists.PickList item in lists)
                     {
-                        if (item.Name.ToLower() == pickListName)
+                        if (item.Name.ToLower() == pickListName.ToLower())
                         {
                             picklistExists = true;
+                            newField.Attributes[FieldProperty.PickListAttribute] = new PickListAttribute(item, true, false, false, true);
                         }
                     }
                     if (!picklistExists)
@@ -3902,6 +3903,11 @@ namespace CalviVex.Schema
 
         private void FieldBuilderForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (!btnClose.Enabled)
+            {
+                e.Cancel = true;
+                return;
+            }
             LogOffFromAct();
         }
 

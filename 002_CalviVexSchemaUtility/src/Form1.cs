@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 using CalviVex.Schema;
@@ -24,8 +25,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Estate_6");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -37,8 +39,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Base1_6");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -49,8 +52,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Base2_6");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -62,8 +66,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("FeatureSummary_6");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -75,8 +80,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("BaseArea_6");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -88,8 +94,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Loss_6");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -101,8 +108,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("AddressFlag_9");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -114,8 +122,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Contact_9");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -127,8 +136,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Assets_9");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -140,8 +150,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Card_9");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -153,8 +164,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Qualifications_9");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -166,8 +178,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("IDNo_9");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -179,8 +192,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Dependants_9");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -192,8 +206,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Status_9");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             lbl_status.Text = "Points at 100%";
@@ -210,8 +225,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Nationality_9");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -223,8 +239,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Residency_9");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -236,8 +253,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Department_9");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -249,8 +267,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Type_9");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -262,8 +281,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Estate_9");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -275,8 +295,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("AccountNo_9");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -288,8 +309,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Sel_9");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -301,8 +323,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("PaidAmountE");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -314,8 +337,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("LabourCost_4");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -327,8 +351,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("BaseStock_10");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -340,8 +365,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Exported_10");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -353,8 +379,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("AccountNo_10");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -366,8 +393,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("AccountingCategory_10");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -379,8 +407,9 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("QuoteCategory_10");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             lbl_status.Text = "Points at 100%";

@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Act.Framework;
+using Act.Framework.Database;
 using CalviVex.Schema;
 using DevExpress.XtraEditors;
 using Xunit;
@@ -12,12 +14,13 @@ namespace CalviVex.SchemaUtility.Tests
     public class FieldBuilderFormTests
     {
         // Logs on, presses Import Fields, answers Yes and OK, closes the window; gives the log and the messages.
-        private static (string log, string[] messages) Import(string path, params string[] untick)
+        // closeDuringImport presses the title bar's close once the database is locked.
+        private static (string log, string[] messages) Import(string path, bool closeDuringImport = false, params string[] untick)
         {
             var fwk = new ActFramework();
             fwk.LogOn(path, "Admin", "");
             using (var form = new FieldBuilderForm(fwk, true))
-            using (var ui = new Ui(f => false, DialogResult.Yes, DialogResult.OK))
+            using (var ui = new Ui(f => closeDuringImport && f == form && Ui.Get<MemoEdit>(form, "tbLog").Text.Contains("Database locked."), DialogResult.Yes, DialogResult.OK))
             {
                 form.Show();
                 foreach (string box in untick)
@@ -49,6 +52,7 @@ namespace CalviVex.SchemaUtility.Tests
                 "field\tQBSALESRECUR\tQB_RENEWALINTERVAL\tRenewal Interval\tCharacter\tlength=50",
                 "field\tQBSALESRECUR\tQB_Memo\tMemo\tMemo",
                 "field\tQBSALESDATA\tQB_CUSTNAME\tCustomer Name\tCharacter\tlength=250",
+                "field\tQBSALESDATA\tQB_SHIPDATE\tShip Date\tDate",
                 "field\tContact\tQB_Customer Name\tQB_Customer Name\tCharacter\tlength=255",
                 "field\tCompany\tQB_Last Payment Amount\tQB_Last Payment Amount\tDecimal\tprecision=13,2",
                 "field\tOpportunity\tQB_QBID\tQB_QBID\tCharacter",
@@ -69,11 +73,36 @@ namespace CalviVex.SchemaUtility.Tests
         public void AnUntickedGroupIsNotBuilt()
         {
             string path = Ui.NewDatabase();
-            Import(path, "chk_CustomTables", "chk_5year", "chk_Op");
+            Import(path, false, "chk_CustomTables", "chk_5year", "chk_Op");
             string[] schema = File.ReadAllLines(path);
 
             Assert.Contains("field\tContact\tQB_Type\tQB_Type\tCharacter", schema);
             Assert.DoesNotContain(schema, l => l.StartsWith("table\t") || l.Contains("\tSTprev3-01\t") || l.Contains("\tQB_QBID\t"));
+        }
+
+        [Fact]
+        public void ClosingTheWindowDuringTheImportWaitsForIt()
+        {
+            string path = Ui.NewDatabase();
+            var (log, messages) = Import(path, closeDuringImport: true);
+
+            Assert.Equal("Fields have been created successfully.", messages[1]);
+            Assert.Contains("]: Database unlocked." + Environment.NewLine, log);
+            Assert.Contains("field\tCompany\tQB_JobDesc\tQB_JobDesc\tCharacter\tlength=253", File.ReadAllLines(path));
+        }
+
+        [Fact]
+        public void AFieldTakesAPickListThatAlreadyExists()
+        {
+            string path = Ui.NewDatabase("picklist\tQuote Status\tStandard\tOpen\n");
+            var fwk = new ActFramework();
+            fwk.LogOn(path, "Admin", "");
+            using (var form = new FieldBuilderForm(fwk, true))
+                form.CreateField("Quote Outcome", FieldDataType.Character, RecordType.Opportunity, 50, true, "Quote Status", new List<string> { "Open" });
+
+            string[] schema = File.ReadAllLines(path);
+            Assert.Single(schema, l => l.StartsWith("picklist\t"));
+            Assert.Contains("field\tOpportunity\tQuote Outcome\tQuote Outcome\tCharacter\tlength=50\tpicklist=Quote Status", schema);
         }
     }
 }

@@ -1,6 +1,10 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using Act.Framework;
+using Act.Framework.Database;
 using Xunit;
 
 namespace CalviVex.SchemaUtility.Tests
@@ -19,10 +23,18 @@ namespace CalviVex.SchemaUtility.Tests
                 foreach (string box in untick)
                     ((CheckBox)typeof(Form1).GetField(box).GetValue(form)).Checked = false;
                 Ui.Get<Button>(form, "browseButton").PerformClick();
-                if (File.Exists(path))
-                    Assert.Equal("Complete", form.lbl_status.Text);
+                Assert.Equal(ui.Messages.Last() == "Complete", form.lbl_status.Text == "Complete");
                 return ui.Messages.ToArray();
             }
+        }
+
+        // A Form1 whose session is logged on to path, as the build leaves it.
+        private static Form1 LoggedOn(string path)
+        {
+            var fwk = new ActFramework();
+            fwk.LogOn(path, "Admin", "");
+            typeof(Form1).GetField("actFramework", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, fwk);
+            return new Form1();
         }
 
         [Fact]
@@ -38,6 +50,7 @@ namespace CalviVex.SchemaUtility.Tests
                 "field\tQBSALESDATA\tQB_SALESTAX\tSales Tax\tCurrency\tprecision=16,2",
                 "field\tQBSALESDATA\tQB_Type\tType\tCharacter\tlength=50",
                 "field\tContact\tOciCustom15\tOciCustom15\tCharacter\tlength=255",
+                "field\tContact\tOciCellPhone1Country\tOciCellPhone1Country\tCharacter",
                 "field\tCompany\tUcolHead8\tUcolHead8\tCurrency\tprecision=13,2",
                 "field\tContact\tCustomField3\tCustomField3\tCurrency\tprecision=13,2",
                 "field\tCompany\tQuoteCategory_10\tQuoteCategory_10\tCurrency\tprecision=13,2",
@@ -49,8 +62,37 @@ namespace CalviVex.SchemaUtility.Tests
                 Assert.Contains(line, schema);
             Assert.Single(schema, l => l.StartsWith("field\tQBSALESDATA\tQB_CLASS\t"));
 
-            Build(path);
+            Assert.Equal(new[] { "Complete" }, Build(path));
             Assert.Equal(schema, File.ReadAllLines(path));
+        }
+
+        [Fact]
+        public void AFieldThatActRefusesIsReportedAndTheRestIsStillBuilt()
+        {
+            string path = Ui.NewDatabase("field\tContact\tOciCustom15\tCustom 15\tCharacter\n");
+
+            Assert.Equal(new[] { "The field OciCustom15 already exists in Contact." }, Build(path));
+            Assert.Contains("field\tContact\tOciCustom16\tOciCustom16\tCharacter", File.ReadAllLines(path));
+        }
+
+        [Fact]
+        public void SchemaFieldsReleaseTheLockWithoutTheActionTable()
+        {
+            string path = Ui.NewDatabase();
+            using (Form1 form = LoggedOn(path))
+                form.BuildSchemaFields();
+
+            new ActFramework().LogOn(path, "Admin", "");
+        }
+
+        [Fact]
+        public void AFieldTakesAPickListThatAlreadyExists()
+        {
+            string path = Ui.NewDatabase("picklist\tQuote Status\tCombo\tOpen\n");
+            using (Form1 form = LoggedOn(path))
+                form.CreateField("Quote Outcome", FieldDataType.Char, RecordType.Opportunity, 50, true, "quote status", new List<string> { "Open" });
+
+            Assert.Contains("field\tOpportunity\tQuote Outcome\tQuote Outcome\tCharacter\tlength=50\tpicklist=Quote Status", File.ReadAllLines(path));
         }
 
         [Fact]

@@ -38,8 +38,9 @@ namespace CalviVex.SchemaUtility
                     CreateOppCharField("act_text_02_spc", actFramework);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -50,8 +51,9 @@ namespace CalviVex.SchemaUtility
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -62,8 +64,9 @@ namespace CalviVex.SchemaUtility
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             try
@@ -74,8 +77,9 @@ namespace CalviVex.SchemaUtility
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
 
             actFramework.Database.ReleaseLock();
@@ -285,8 +289,9 @@ namespace CalviVex.SchemaUtility
 
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    buildError = ex;
                 }
 
                 if (Task_Ref_01 != null)
@@ -305,11 +310,15 @@ namespace CalviVex.SchemaUtility
 
                     lbl_status.Text = "Adding MyCustomerField alignment";
                     Application.DoEvents();
-                    actFramework.Database.ReleaseLock();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
+            }
+            finally
+            {
+                actFramework.Database.ReleaseLock();
             }
         }
 

@@ -15,6 +15,7 @@ namespace CalviVex.SchemaUtility
 	public partial class Form1 : Form
 	{
 		private static ActFramework actFramework;
+		private Exception buildError;
 
         public static readonly string QBSALESDATA_TABLE_NAME = CalviVex.Schema.FieldBuilderForm.QBSALESDATA_TABLE_NAME;
         public static readonly string QBSALESITEMS_TABLE_NAME = CalviVex.Schema.FieldBuilderForm.QBSALESITEMS_TABLE_NAME;
@@ -68,6 +69,7 @@ namespace CalviVex.SchemaUtility
 		public void button1_Click(object sender, System.EventArgs e)
 		{
 			actFramework = new ActFramework();	
+			buildError = null;
             try
             {
 
@@ -112,6 +114,8 @@ namespace CalviVex.SchemaUtility
 
                 }
 
+                if (buildError != null)
+                    throw buildError;
                 this.lbl_status.Text = "Complete";
                 MessageBox.Show("Complete");
                 this.DialogResult = DialogResult.OK;
@@ -164,6 +168,7 @@ namespace CalviVex.SchemaUtility
 						if (string.Equals(fieldPickList.Name, pickListName, StringComparison.OrdinalIgnoreCase))
 						{
 							exists = true;
+							newFieldD.Attributes[FieldProperty.PickList] = new PickListAttribute(fieldPickList, true, false, false, true);
 						}
 					}
 
@@ -183,8 +188,9 @@ namespace CalviVex.SchemaUtility
 				
 				actFramework.Fields.Save(newFieldD);
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				buildError = ex;
 			}
 		}
 		
@@ -206,8 +212,9 @@ namespace CalviVex.SchemaUtility
 				CreateField("Opportunity Total Line", FieldType.Boolean, RecordType.ProductServices, 0, false, "", null);
 				CreateField("Tax Code", FieldType.Boolean, RecordType.ProductServices, 0, false, "", null);
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				buildError = ex;
 			}
 		}
 		
@@ -243,8 +250,9 @@ namespace CalviVex.SchemaUtility
 
 				actFramework.Fields.Save(fd);
 			}
-			catch
+			catch (Exception ex)
 			{
+				buildError = ex;
 			}
 		}
 		
@@ -260,8 +268,9 @@ namespace CalviVex.SchemaUtility
 
 					actFramework.Fields.Save(fd);
 				}
-				catch
+				catch (Exception ex)
 				{
+					buildError = ex;
 				}
 			}
 		
@@ -276,8 +285,9 @@ namespace CalviVex.SchemaUtility
 				
 				actFramework.Fields.Save(fd);
 			}
-			catch
+			catch (Exception ex)
 			{
+				buildError = ex;
 			}
 		}
 		
@@ -293,8 +303,9 @@ namespace CalviVex.SchemaUtility
 				
 				actFramework.Fields.Save(fd);
 			}
-			catch
+			catch (Exception ex)
 			{
+				buildError = ex;
 			}
 		}
 		
@@ -309,8 +320,9 @@ namespace CalviVex.SchemaUtility
 
 				actFramework.Fields.Save(fd);
 			}
-			catch
+			catch (Exception ex)
 			{
+				buildError = ex;
 			}
 		}
 		
@@ -325,8 +337,9 @@ namespace CalviVex.SchemaUtility
 
 				actFramework.Fields.Save(fd);
 			}
-			catch
+			catch (Exception ex)
 			{
+				buildError = ex;
 			}
 		}
 		
@@ -342,8 +355,9 @@ namespace CalviVex.SchemaUtility
 
 				actFramework.Fields.Save(fd);
 			}
-			catch
+			catch (Exception ex)
 			{
+				buildError = ex;
 			}
 		}
 
@@ -360,8 +374,9 @@ namespace CalviVex.SchemaUtility
 
 				actFramework.Fields.Save(fd);
 			}
-			catch
+			catch (Exception ex)
 			{
+				buildError = ex;
 			}
 		}
 		
@@ -377,8 +392,9 @@ namespace CalviVex.SchemaUtility
 
 				actFramework.Fields.Save(fd);
 			}
-			catch
+			catch (Exception ex)
 			{
+				buildError = ex;
 			}
 		}
 		
@@ -394,8 +410,9 @@ namespace CalviVex.SchemaUtility
 
 				actFramework.Fields.Save(fd);
 			}
-			catch
+			catch (Exception ex)
 			{
+				buildError = ex;
 			}
 		}
 		
@@ -412,8 +429,9 @@ namespace CalviVex.SchemaUtility
 
 				actFramework.Fields.Save(fd);
 			}
-			catch
+			catch (Exception ex)
 			{
+				buildError = ex;
 			}
 		}
 		
@@ -429,8 +447,9 @@ namespace CalviVex.SchemaUtility
 
 				actFramework.Fields.Save(fd);
 			}
-			catch
+			catch (Exception ex)
 			{
+				buildError = ex;
 			}
 		}
 		
@@ -444,8 +463,9 @@ namespace CalviVex.SchemaUtility
 
 				fwk.Fields.Save(fd);
 			}
-			catch
+			catch (Exception ex)
 			{
+				buildError = ex;
 			}
 		}
 
@@ -459,8 +479,9 @@ namespace CalviVex.SchemaUtility
 
 				fwk.Fields.Save(fd);
 			}
-			catch
+			catch (Exception ex)
 			{
+				buildError = ex;
 			}
 		}
 

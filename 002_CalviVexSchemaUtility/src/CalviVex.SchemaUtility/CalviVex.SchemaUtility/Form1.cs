@@ -1,3 +1,4 @@
+using System;
 using Act.Framework;
 using System.Windows.Forms;
 
@@ -23,7 +24,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("ContactID");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -34,7 +35,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("SalutationID");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -45,7 +46,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("GenderID");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -56,7 +57,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("CreatedUserID");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -67,7 +68,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("ModifiedUserID");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -78,7 +79,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("OwnerUserID");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -89,7 +90,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("CreatedDate");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -100,7 +101,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("ModifiedDate");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -111,7 +112,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("BirthDate");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -122,7 +123,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("PhotoFile");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -133,7 +134,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("Title");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -144,7 +145,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("FamilyName");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -155,7 +156,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("GivenName");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -166,7 +167,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("Telephone");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             lbl_status.Text = "CreateSchemaContact:Done";
             Application.DoEvents();
@@ -184,7 +185,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("Mobile");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -195,7 +196,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("Fax");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -206,7 +207,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("Skype");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -217,7 +218,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("Email");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -228,7 +229,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("HomeAddress");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -239,7 +240,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("BusinessAddress");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -250,7 +251,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("OtherAddress");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -261,7 +262,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("Notes");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -272,7 +273,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("Organization");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -283,7 +284,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("OrganizationUnit");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -294,7 +295,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("Position");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -305,7 +306,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("CustomField1");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -316,7 +317,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("CustomField2");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -327,7 +328,7 @@ namespace CalviVex.SchemaUtility
                     CreateField("CustomField3");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             lbl_status.Text = "CreateSchemaContact:Done";
             Application.DoEvents();

@@ -1,3 +1,4 @@
+using System;
 using Act.Framework;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
@@ -23,7 +24,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Address1");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -35,7 +36,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Address2");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -47,7 +48,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("City");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -59,7 +60,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("State");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -71,7 +72,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Zip");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -83,7 +84,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Zip4");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -95,7 +96,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Phone");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -107,7 +108,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Fax");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -119,7 +120,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Email");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -131,7 +132,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Web");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -143,7 +144,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Contact");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -155,7 +156,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("Title");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -167,7 +168,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompCharField("TaxID");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -179,7 +180,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompFieldDate("SalesTaxAlloc");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -191,7 +192,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompCharField("UpdatePrefix");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -203,7 +204,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompCharField("CustomerIdPrefix");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -215,7 +216,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompCharField("OrderIdPrefix");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -227,7 +228,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompCharField("ShipmentIdPrefix");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -239,7 +240,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompCharField("CheckIdPrefix");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -251,7 +252,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("PriceUpdatePrefix");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -263,7 +264,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("VendUpdatePrefix");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             actFramework.Database.UnlockDatabase();
             actFramework.Database.LockDatabase(DatabaseLockReason.SchemaChange);
@@ -278,7 +279,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("UcolCode1");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -290,7 +291,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("UcolCode2");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -302,7 +303,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("UcolCode3");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -314,7 +315,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("UcolCode4");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -326,7 +327,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("UcolCode5");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -338,7 +339,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("UcolCode6");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -350,7 +351,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("UcolCode7");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -362,7 +363,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("UcolCode8");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             Application.DoEvents();
             actFramework.Database.UnlockDatabase();
@@ -378,7 +379,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("UcolHead1");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -390,7 +391,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("UcolHead2");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -402,7 +403,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("UcolHead3");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -414,7 +415,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("UcolHead4");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -426,7 +427,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("UcolHead5");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -438,7 +439,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("UcolHead6");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -450,7 +451,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("UcolHead7");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             try
             {
@@ -462,7 +463,7 @@ namespace CalviVex.SchemaUtility
                     CreateCompField("UcolHead8");
                 }
             }
-            catch { }
+            catch (Exception ex) { buildError = ex; }
 
             lbl_status.Text = $"Company.Exe rebuild complete";
             Application.DoEvents();

@@ -1,3 +1,4 @@
+using System;
 using System.Resources;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
@@ -22,8 +23,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateCharField("OciCustom15", 255);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -34,8 +36,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateCharField("OciQideQuIdOnfile");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -46,8 +49,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateCharField("OciCustom16");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -58,8 +62,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateCharField("OciCustom17");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -70,8 +75,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciKeepInTouchFlag");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -82,8 +88,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateFieldDate("OciDateLastDownload");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -94,8 +101,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateCharField("OciCustom18");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -106,8 +114,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateYesNoField("OciVcardSent");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -118,8 +127,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateCompCharField("OciDateVcardSent");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -130,8 +140,9 @@ namespace CalviVex.SchemaUtility
                     this.CreatePriCharField("OciDateVcardSent");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -142,8 +153,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciTime24NextContact");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -154,8 +166,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciNotes");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -166,8 +179,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciQideMtId");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -178,8 +192,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciEntityType");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -190,8 +205,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciCustom1");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -202,8 +218,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateCharField("OciQuEntityTag");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -211,11 +228,12 @@ namespace CalviVex.SchemaUtility
                 {
                     lbl_status.Text = "Adding field:OCI_CELL_PHONE_1_COUNTRY.";
                     Application.DoEvents();
-                    this.CreateCharField("OciCellPhone1Area");
+                    this.CreateCharField("OciCellPhone1Country");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -226,8 +244,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateCharField("OciCellPhone1Prefix");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -238,8 +257,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciCustom2");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -250,8 +270,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciCustom3");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -262,8 +283,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateCharField("OciCellPhone1Suffix");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -274,8 +296,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciCustom4");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -284,8 +307,9 @@ namespace CalviVex.SchemaUtility
                 actFramework.Database.UnlockDatabase();
                 actFramework.Database.LockDatabase(DatabaseLockReason.SchemaChange);
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -296,8 +320,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciIndustry");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -308,8 +333,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateFieldDate("OciMessageSent");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -320,8 +346,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciThirdBillingStreet");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -332,8 +359,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciThirdBillingCity");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -344,8 +372,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciThirdBillingState");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -356,8 +385,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciThirdBillingCountry");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -368,8 +398,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciThirdBillingZip");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -380,8 +411,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciThirdShippingStreet");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -392,8 +424,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciThirdShippingCity");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -404,8 +437,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciThirdShippingState");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -416,8 +450,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciThirdShippingCountry");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -428,8 +463,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciThirdShippingZip");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -440,8 +476,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciCustom5");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -452,8 +489,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciCustom6");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -464,8 +502,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciCustom7");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -476,8 +515,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciCustom8");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             lbl_status.Text = "Finished Creating Fields....";
             Application.DoEvents();
@@ -492,8 +532,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciStreet");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -504,8 +545,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciCity");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -516,8 +558,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciState");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -528,8 +571,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciCountry");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -540,8 +584,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciZip");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -552,8 +597,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciPhone1");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -564,8 +610,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciPhone1Ext");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -576,8 +623,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciPhone1TypeCode");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -588,8 +636,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciPhone2");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -600,8 +649,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciPhone2Ext");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -612,8 +662,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciPhone2TypeCode");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -624,8 +675,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciFax");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -636,8 +688,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciCellPhone");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -648,8 +701,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciPager");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             lbl_status.Text = "Finished Creating Fields....";
             Application.DoEvents();
@@ -664,8 +718,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciTitle");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -676,8 +731,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateFieldDate("OciDateLastContactDate");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -688,8 +744,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciEmail");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -700,8 +757,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciPassword");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -712,8 +770,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciCallStatus");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -724,8 +783,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciCatalog");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -736,8 +796,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciDateNextContactDate");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -748,8 +809,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciDurLastCallDurationMinutes");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -760,8 +822,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciAddressFull");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -772,8 +835,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciPhone1Full");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -784,8 +848,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciPhone2Full");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -796,8 +861,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciFaxFull");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -808,8 +874,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciCellPhoneFull");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -820,8 +887,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciPagerFull");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             try
             {
@@ -832,8 +900,9 @@ namespace CalviVex.SchemaUtility
                     this.CreateField("OciMasterNumber");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                buildError = ex;
             }
             lbl_status.Text = "Finished Creating Fields....";
             Application.DoEvents();
