@@ -268,7 +268,7 @@ public class LoginForm : XtraForm
 		AddControl(GetFormControls(this), contentPanel);
 		AddControl(GetFormControls(this), progressPanel);
 		SetBorderStyle(this, FormBorderStyle.FixedSingle);
-		IconOptions.Image = (System.Drawing.Image)CalviVex.SchemaUtility.Properties.Resources.Image;
+		IconOptions.Image = CalviVex.SchemaUtility.Properties.Resources.Image;
 		SetMaximizeBox(this, false);
 		SetComponentName(this, GetResourceString(930));
 		SetStartPosition(this, FormStartPosition.CenterScreen);

@@ -12,13 +12,11 @@ namespace AppStartup
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void Main()
         {
-            AssemblyResolver s = new AssemblyResolver();
-            ResolveEventHandler e = null;
-            s.sWindowsDir = (string)GetEnvironmentVariable(ResolveLookupValue(14400));
-            s.filePath = "";
+            AssemblyResolver resolver = new AssemblyResolver();
+            resolver.sWindowsDir = (string)GetEnvironmentVariable(ResolveLookupValue(14400));
+            resolver.filePath = "";
             // Subscribe to the AssemblyResolve event
-            e = new ResolveEventHandler(s.ResolveAssembly);
-            AddAssemblyResolve(GetCurrentDomain(), e);
+            AddAssemblyResolve(GetCurrentDomain(), new ResolveEventHandler(resolver.ResolveAssembly));
 
             EnableVisualStyles();
             SetCompatibleTextRendering(false);
@@ -33,13 +31,13 @@ namespace AppStartup
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static bool HasFiles(object e)
         {
-            return System.Linq.Enumerable.Any((string[])GetFiles(e)) ? true : false;
+            return System.Linq.Enumerable.Any((string[])GetFiles(e));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object ResolveLookupValue(int e)
         {
-            return CalviVex.SchemaUtility.ResourceStrings.ic6sq34SxD0Jd6kGMA.LlGpcDKwLU(e);
+            return CalviVex.SchemaUtility.ResourceStrings.Reader.GetString(e);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -130,7 +128,7 @@ namespace AppStartup
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             internal static object ResolveLookupValue(int e)
             {
-                return CalviVex.SchemaUtility.ResourceStrings.ic6sq34SxD0Jd6kGMA.LlGpcDKwLU(e);
+                return CalviVex.SchemaUtility.ResourceStrings.Reader.GetString(e);
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

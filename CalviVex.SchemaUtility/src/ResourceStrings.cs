@@ -179,7 +179,8 @@ namespace CalviVex.SchemaUtility
             { 14506, "XmlSerializers" },
             { 14538, "Microsoft.NET\\assembly\\GAC_MSIL\\" },
             { 14606, "\\" },
-            { 14612, ".dll" },        };
+            { 14612, ".dll" },
+        };
 
         internal static class Reader
         {
@@ -187,15 +188,6 @@ namespace CalviVex.SchemaUtility
             internal static string GetString(int e)
             {
                 return Table[e];
-            }
-        }
-
-        internal static class ic6sq34SxD0Jd6kGMA
-        {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal static string LlGpcDKwLU(int e)
-            {
-                return Reader.GetString(e);
             }
         }
     }

@@ -61,7 +61,7 @@ namespace CalviVex.SchemaUtility.Properties {
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object ResolveLookupValue(int e) {
-            return global::CalviVex.SchemaUtility.ResourceStrings.ic6sq34SxD0Jd6kGMA.LlGpcDKwLU(e);
+            return global::CalviVex.SchemaUtility.ResourceStrings.Reader.GetString(e);
         }
     }
 }
