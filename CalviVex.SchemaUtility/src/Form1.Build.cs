@@ -8,8 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-using FieldType = Act.Framework.Database.FieldDataType;
-
 namespace CalviVex.SchemaUtility
 {
 	public partial class Form1 : Form
@@ -125,7 +123,7 @@ namespace CalviVex.SchemaUtility
             }
 		}
 		
-		public void CreateField(string fieldName, FieldType fieldType, RecordType recType, int fieldLength, bool usePickList, string pickListName, List<string> pickListValues)
+		public void CreateField(string fieldName, FieldDataType fieldType, RecordType recType, int fieldLength, bool usePickList, string pickListName, List<string> pickListValues)
 		{
 			 try
 			 {
@@ -151,8 +149,7 @@ namespace CalviVex.SchemaUtility
 				 }
 					
 				 //if it does skip it
-				 FieldDescriptor newFieldD = null;
-				 newFieldD = new FieldDescriptor(fieldName, fieldName, recType, fieldType);
+				 FieldDescriptor newFieldD = new FieldDescriptor(fieldName, fieldName, recType, fieldType);
 				 
 				 if (fieldLength > 0)
 				 {
@@ -201,16 +198,16 @@ namespace CalviVex.SchemaUtility
 				actFramework.Database.LockDatabase(DatabaseLockReason.SchemaModification);
 				actFramework.Fields.ClearCache();
 
-				CreateField("Quote Outcome", FieldType.Char, RecordType.Opportunity, 50, false, "", null);
-				CreateField("Quote Email Date", FieldType.Date, RecordType.Opportunity, 0, false, "", null);
-				CreateField(MasterOppTotalFieldName, FieldType.Currency, RecordType.Opportunity, 0, false, "", null);
-				CreateField(MasterOppFieldName, FieldType.Char, RecordType.Opportunity, 100, false, "", null);
-				CreateField("Contact Phone3", FieldType.Char, RecordType.Opportunity, 25, false, "", null);
-				CreateField(MasterOppDateFieldName, FieldType.DateTime, RecordType.Opportunity, 0, false, "", null);
-				CreateField(QuotedOppFieldName, FieldType.DateTime, RecordType.Opportunity, 0, false, "", null);
-				CreateField("Quote Item Line", FieldType.Boolean, RecordType.ProductServices, 0, false, "", null);
-				CreateField("Opportunity Total Line", FieldType.Boolean, RecordType.ProductServices, 0, false, "", null);
-				CreateField("Tax Code", FieldType.Boolean, RecordType.ProductServices, 0, false, "", null);
+				CreateField("Quote Outcome", FieldDataType.Char, RecordType.Opportunity, 50, false, "", null);
+				CreateField("Quote Email Date", FieldDataType.Date, RecordType.Opportunity, 0, false, "", null);
+				CreateField(MasterOppTotalFieldName, FieldDataType.Currency, RecordType.Opportunity, 0, false, "", null);
+				CreateField(MasterOppFieldName, FieldDataType.Char, RecordType.Opportunity, 100, false, "", null);
+				CreateField("Contact Phone3", FieldDataType.Char, RecordType.Opportunity, 25, false, "", null);
+				CreateField(MasterOppDateFieldName, FieldDataType.DateTime, RecordType.Opportunity, 0, false, "", null);
+				CreateField(QuotedOppFieldName, FieldDataType.DateTime, RecordType.Opportunity, 0, false, "", null);
+				CreateField("Quote Item Line", FieldDataType.Boolean, RecordType.ProductServices, 0, false, "", null);
+				CreateField("Opportunity Total Line", FieldDataType.Boolean, RecordType.ProductServices, 0, false, "", null);
+				CreateField("Tax Code", FieldDataType.Boolean, RecordType.ProductServices, 0, false, "", null);
 			}
 			catch (Exception ex)
 			{
@@ -219,33 +216,31 @@ namespace CalviVex.SchemaUtility
 		}
 		
 		
-		#region CreateField Simplification
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void SetDisplayName(object e, bool o)
+		internal static void SetAllowEmpty(FieldDescriptor field, bool allowEmpty)
 		{
-			((FieldDescriptor)e).AllowEmpty = o;
+			field.AllowEmpty = allowEmpty;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void UseInOwnerAutoNaming(object e, bool o)
+		internal static void SetIsTracked(FieldDescriptor field, bool isTracked)
 		{
-			((FieldDescriptor)e).IsTracked = o;
+			field.IsTracked = isTracked;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void EnforceUniqueValues(object e, bool o)
+		internal static void SetIsPrimary(FieldDescriptor field, bool isPrimary)
 		{
-			((FieldDescriptor)e).IsPrimary = o;
+			field.IsPrimary = isPrimary;
 		}
 
 		public void CreateField(string Name)
 		{
 			try
 			{
-				FieldType type = FieldType.Currency;
-				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Contact, type);
-				SetDisplayName(fd, true);
-				UseInOwnerAutoNaming(fd, false);
+				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Contact, FieldDataType.Currency);
+				SetAllowEmpty(fd, true);
+				SetIsTracked(fd, false);
 				fd.Attributes[FieldProperty.DecimalPrecision] = new DecimalPrecisionAttribute(13, 2);
 
 				actFramework.Fields.Save(fd);
@@ -261,10 +256,9 @@ namespace CalviVex.SchemaUtility
 			{
 				try
 				{
-					FieldType type = FieldType.Boolean;
-					FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Contact, type);
-					SetDisplayName(fd, true);
-					UseInOwnerAutoNaming(fd, false);
+					FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Contact, FieldDataType.Boolean);
+					SetAllowEmpty(fd, true);
+					SetIsTracked(fd, false);
 
 					actFramework.Fields.Save(fd);
 				}
@@ -278,10 +272,9 @@ namespace CalviVex.SchemaUtility
 		{
 			try
 			{
-				FieldType type = FieldType.Char;
-				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Contact, type);
-				SetDisplayName(fd, true);
-				UseInOwnerAutoNaming(fd, false);
+				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Contact, FieldDataType.Char);
+				SetAllowEmpty(fd, true);
+				SetIsTracked(fd, false);
 				
 				actFramework.Fields.Save(fd);
 			}
@@ -295,10 +288,9 @@ namespace CalviVex.SchemaUtility
 		{
 			try
 			{
-				FieldType type = FieldType.Char;
-				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Contact, type);
-				SetDisplayName(fd, true);
-					UseInOwnerAutoNaming(fd, false);
+				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Contact, FieldDataType.Char);
+				SetAllowEmpty(fd, true);
+					SetIsTracked(fd, false);
 					fd.Attributes[FieldProperty.Length] = new LengthAttribute(length);
 				
 				actFramework.Fields.Save(fd);
@@ -313,10 +305,9 @@ namespace CalviVex.SchemaUtility
 		{
 			try
 			{
-				FieldType type = FieldType.Memo;
-				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Contact, type);
-				SetDisplayName(fd, true);
-				UseInOwnerAutoNaming(fd, false);
+				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Contact, FieldDataType.Memo);
+				SetAllowEmpty(fd, true);
+				SetIsTracked(fd, false);
 
 				actFramework.Fields.Save(fd);
 			}
@@ -330,10 +321,9 @@ namespace CalviVex.SchemaUtility
 		{
 			try
 			{
-				FieldType type = FieldType.Memo;
-				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Company, type);
-				SetDisplayName(fd, true);
-				UseInOwnerAutoNaming(fd, false);
+				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Company, FieldDataType.Memo);
+				SetAllowEmpty(fd, true);
+				SetIsTracked(fd, false);
 
 				actFramework.Fields.Save(fd);
 			}
@@ -347,11 +337,10 @@ namespace CalviVex.SchemaUtility
 		{
 			try
 			{
-				FieldType type = FieldType.Char;
-				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Contact, type);
-				SetDisplayName(fd, true);
-				UseInOwnerAutoNaming(fd, false);
-				EnforceUniqueValues(fd, true);
+				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Contact, FieldDataType.Char);
+				SetAllowEmpty(fd, true);
+				SetIsTracked(fd, false);
+				SetIsPrimary(fd, true);
 
 				actFramework.Fields.Save(fd);
 			}
@@ -366,10 +355,9 @@ namespace CalviVex.SchemaUtility
 		{
 			try
 			{
-				FieldType type = FieldType.Currency;
-				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Company, type);
-				SetDisplayName(fd, true);
-				UseInOwnerAutoNaming(fd, false);
+				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Company, FieldDataType.Currency);
+				SetAllowEmpty(fd, true);
+				SetIsTracked(fd, false);
 				fd.Attributes[FieldProperty.DecimalPrecision] = new DecimalPrecisionAttribute(13, 2);
 
 				actFramework.Fields.Save(fd);
@@ -385,10 +373,9 @@ namespace CalviVex.SchemaUtility
 		{
 			try
 			{
-				FieldType type = FieldType.Char;
-				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Company, type);
-				SetDisplayName(fd, true);
-				UseInOwnerAutoNaming(fd, false);
+				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Company, FieldDataType.Char);
+				SetAllowEmpty(fd, true);
+				SetIsTracked(fd, false);
 
 				actFramework.Fields.Save(fd);
 			}
@@ -402,11 +389,10 @@ namespace CalviVex.SchemaUtility
 		{
 			try
 			{
-				FieldType type = FieldType.Char;
-				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Company, type);
-					UseInOwnerAutoNaming(fd, false);
+				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Company, FieldDataType.Char);
+					SetIsTracked(fd, false);
 					fd.Attributes[FieldProperty.Length] = new LengthAttribute(len);
-					SetDisplayName(fd, true);
+					SetAllowEmpty(fd, true);
 
 				actFramework.Fields.Save(fd);
 			}
@@ -422,10 +408,9 @@ namespace CalviVex.SchemaUtility
 		{
 			try
 			{
-				FieldType type = FieldType.Date;
-				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Contact, type);
-				SetDisplayName(fd, true);
-				UseInOwnerAutoNaming(fd, false);
+				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Contact, FieldDataType.Date);
+				SetAllowEmpty(fd, true);
+				SetIsTracked(fd, false);
 
 				actFramework.Fields.Save(fd);
 			}
@@ -440,10 +425,9 @@ namespace CalviVex.SchemaUtility
 		{
 			try
 			{
-				FieldType type = FieldType.Date;
-				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Company, type);
-				SetDisplayName(fd, true);
-				UseInOwnerAutoNaming(fd, false);
+				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Company, FieldDataType.Date);
+				SetAllowEmpty(fd, true);
+				SetIsTracked(fd, false);
 
 				actFramework.Fields.Save(fd);
 			}
@@ -457,9 +441,8 @@ namespace CalviVex.SchemaUtility
 		{
 			try
 			{
-				FieldType type = FieldType.Char;
-				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Opportunity, type);
-				SetDisplayName(fd, true);
+				FieldDescriptor fd = new FieldDescriptor(Name, RecordType.Opportunity, FieldDataType.Char);
+				SetAllowEmpty(fd, true);
 
 				fwk.Fields.Save(fd);
 			}
@@ -473,9 +456,8 @@ namespace CalviVex.SchemaUtility
 		{
 			try
 			{
-				FieldType type = FieldType.Char;
-				FieldDescriptor fd = new FieldDescriptor(DisplayName, Name, RecordType.ProductServices, type);
-				SetDisplayName(fd, true);
+				FieldDescriptor fd = new FieldDescriptor(DisplayName, Name, RecordType.ProductServices, FieldDataType.Char);
+				SetAllowEmpty(fd, true);
 
 				fwk.Fields.Save(fd);
 			}
@@ -486,9 +468,6 @@ namespace CalviVex.SchemaUtility
 		}
 
 		
-		#endregion
-		
-		#region FED Replacements
 
 		public string FindOpportunityFieldName(string OppAlias, ActFramework fwk)
 		{
@@ -517,8 +496,5 @@ namespace CalviVex.SchemaUtility
             }
             return null;
 		}
-		
-
-		#endregion
 	}
 }
