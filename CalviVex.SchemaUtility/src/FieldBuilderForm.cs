@@ -197,7 +197,7 @@ namespace CalviVex.Schema
 
         public void BuildTable()
         {
-            bool sec = false;
+            bool secondPass = false;
             Log("Creating Custom Tables..");
             CustomEntityDescriptor CalviVexData = null;
             CustomEntityDescriptor Items = null;
@@ -484,7 +484,7 @@ namespace CalviVex.Schema
                 {
                     try
                     {
-                        if (sec == true)
+                        if (secondPass == true)
                         {
                             try
                             {
@@ -1026,10 +1026,10 @@ namespace CalviVex.Schema
                     {
                     }
                 }
-                if (sec == true)
+                if (secondPass == true)
                     break;
                 else
-                    sec = true;
+                    secondPass = true;
 
             }
 
@@ -1188,7 +1188,7 @@ namespace CalviVex.Schema
                     CustomEntityDescriptor[] Subs = ActFwk.CustomEntities.GetCustomSubEntities(RecordType.Company);
                     for (int i = 0; i < Subs.Length; i++)
                     {
-                        if (Subs[i].DisplayName == "QBSALESDATA")
+                        if (Subs[i].DisplayName == QBSALESDATA_TABLE_NAME)
                         {
                             Data = Subs[i];
                         }
@@ -1260,8 +1260,7 @@ namespace CalviVex.Schema
                     if (recType == RecordType.OpportunityProduct && ActFwk.Fields.GetFields(RecordType.OpportunityProduct).Find(fieldName) != null)
                     return;
 
-                FieldDescriptor newField = null;
-                newField = new FieldDescriptor(fieldName, fieldName, recType, fieldType); // field type - Number, Memo, Char, Boolean, Date
+                FieldDescriptor newField = new FieldDescriptor(fieldName, fieldName, recType, fieldType); // field type - Number, Memo, Char, Boolean, Date
                 if (fieldLength > 0)
                 {
                     newField.Attributes[FieldProperty.FieldDescriptorAttribute] = new LengthAttribute(fieldLength);
@@ -3614,8 +3613,7 @@ namespace CalviVex.Schema
         {
             try
             {
-                FieldDataType ot = FieldDataType.Decimal;
-                FieldDescriptor f = new FieldDescriptor(Name, RecordType.Contact, ot)
+                FieldDescriptor f = new FieldDescriptor(Name, RecordType.Contact, FieldDataType.Decimal)
                 {
                     AllowEmpty = true,
                     IsTracked = false
@@ -3634,8 +3632,7 @@ namespace CalviVex.Schema
         {
             try
             {
-                FieldDataType ot = FieldDataType.Boolean;
-                FieldDescriptor f = new FieldDescriptor(Name, RecordType.Contact, ot)
+                FieldDescriptor f = new FieldDescriptor(Name, RecordType.Contact, FieldDataType.Boolean)
                 {
                     AllowEmpty = true,
                     IsTracked = false
@@ -3653,8 +3650,7 @@ namespace CalviVex.Schema
         {
             try
             {
-                FieldDataType ot = FieldDataType.Character;
-                FieldDescriptor f = new FieldDescriptor(Name, RecordType.Contact, ot)
+                FieldDescriptor f = new FieldDescriptor(Name, RecordType.Contact, FieldDataType.Character)
                 {
                     AllowEmpty = true,
                     IsTracked = false
@@ -3671,8 +3667,7 @@ namespace CalviVex.Schema
         {
             try
             {
-                FieldDataType ot = FieldDataType.Character;
-                FieldDescriptor f = new FieldDescriptor(Name, RecordType.Contact, ot)
+                FieldDescriptor f = new FieldDescriptor(Name, RecordType.Contact, FieldDataType.Character)
                 {
                     AllowEmpty = true
                 };
@@ -3690,8 +3685,7 @@ namespace CalviVex.Schema
         {
             try
             {
-                FieldDataType ot = FieldDataType.Memo;
-                FieldDescriptor f = new FieldDescriptor(Name, RecordType.Contact, ot)
+                FieldDescriptor f = new FieldDescriptor(Name, RecordType.Contact, FieldDataType.Memo)
                 {
                     AllowEmpty = true,
                     IsTracked = false
@@ -3708,8 +3702,7 @@ namespace CalviVex.Schema
         {
             try
             {
-                FieldDataType ot = FieldDataType.Memo;
-                FieldDescriptor f = new FieldDescriptor(Name, RecordType.Company, ot)
+                FieldDescriptor f = new FieldDescriptor(Name, RecordType.Company, FieldDataType.Memo)
                 {
                     AllowEmpty = true,
                     IsTracked = false
@@ -3726,8 +3719,7 @@ namespace CalviVex.Schema
         {
             try
             {
-                FieldDataType ot = FieldDataType.Character;
-                FieldDescriptor f = new FieldDescriptor(Name, RecordType.Contact, ot)
+                FieldDescriptor f = new FieldDescriptor(Name, RecordType.Contact, FieldDataType.Character)
                 {
                     AllowEmpty = true,
                     IsTracked = false,
@@ -3745,8 +3737,7 @@ namespace CalviVex.Schema
         {
             try
             {
-                FieldDataType ot = FieldDataType.Decimal;
-                FieldDescriptor f = new FieldDescriptor(Name, RecordType.Company, ot)
+                FieldDescriptor f = new FieldDescriptor(Name, RecordType.Company, FieldDataType.Decimal)
                 {
                     AllowEmpty = true,
                     IsTracked = false
@@ -3765,8 +3756,7 @@ namespace CalviVex.Schema
         {
             try
             {
-                FieldDataType ot = FieldDataType.Character;
-                FieldDescriptor f = new FieldDescriptor(Name, RecordType.Company, ot)
+                FieldDescriptor f = new FieldDescriptor(Name, RecordType.Company, FieldDataType.Character)
                 {
                     AllowEmpty = true,
                     IsTracked = false
@@ -3783,8 +3773,7 @@ namespace CalviVex.Schema
         {
             try
             {
-                FieldDataType ot = FieldDataType.Character;
-                FieldDescriptor f = new FieldDescriptor(Name, RecordType.Company, ot);
+                FieldDescriptor f = new FieldDescriptor(Name, RecordType.Company, FieldDataType.Character);
                 f.Attributes[FieldProperty.FieldDescriptorAttribute] = new LengthAttribute(len);
                 f.AllowEmpty = true;
                 f.IsTracked = false;
@@ -3800,8 +3789,7 @@ namespace CalviVex.Schema
         {
             try
             {
-                FieldDataType ot = FieldDataType.Date;
-                FieldDescriptor f = new FieldDescriptor(Name, RecordType.Contact, ot)
+                FieldDescriptor f = new FieldDescriptor(Name, RecordType.Contact, FieldDataType.Date)
                 {
                     AllowEmpty = true,
                     IsTracked = false
@@ -3818,8 +3806,7 @@ namespace CalviVex.Schema
         {
             try
             {
-                FieldDataType ot = FieldDataType.Date;
-                FieldDescriptor f = new FieldDescriptor(Name, RecordType.Company, ot)
+                FieldDescriptor f = new FieldDescriptor(Name, RecordType.Company, FieldDataType.Date)
                 {
                     AllowEmpty = true,
                     IsTracked = false
@@ -3836,8 +3823,7 @@ namespace CalviVex.Schema
         {
             try
             {
-                FieldDataType ot = FieldDataType.Character;
-                FieldDescriptor f = new FieldDescriptor(Name, RecordType.Opportunity, ot)
+                FieldDescriptor f = new FieldDescriptor(Name, RecordType.Opportunity, FieldDataType.Character)
                 {
                     AllowEmpty = true
                 };
@@ -3853,8 +3839,7 @@ namespace CalviVex.Schema
         {
             try
             {
-                FieldDataType ot = FieldDataType.Character;
-                FieldDescriptor f = new FieldDescriptor(DisplayName, Name, RecordType.OpportunityProduct, ot)
+                FieldDescriptor f = new FieldDescriptor(DisplayName, Name, RecordType.OpportunityProduct, FieldDataType.Character)
                 {
                     AllowEmpty = true
                 };
