@@ -33,13 +33,13 @@ namespace CalviVex.SchemaUtility
 		public System.Windows.Forms.Label lbl_status;
 		private System.Windows.Forms.TextBox filePathTextBox;
 		private System.Windows.Forms.Label filePathLabel;
-		private System.Windows.Forms.TextBox secondaryTextBox;
-		private System.Windows.Forms.Label secondaryLabel;
-		private System.Windows.Forms.TextBox tertiaryTextBox;
-		private System.Windows.Forms.Label tertiaryLabel;
-		private System.Windows.Forms.Button browseButton;
+		private System.Windows.Forms.TextBox userNameTextBox;
+		private System.Windows.Forms.Label userNameLabel;
+		private System.Windows.Forms.TextBox passwordTextBox;
+		private System.Windows.Forms.Label passwordLabel;
+		private System.Windows.Forms.Button buildButton;
 		private System.Windows.Forms.Button connectButton;
-		private System.Windows.Forms.Button cancelButton;
+		private System.Windows.Forms.Button browseButton;
 		public System.Windows.Forms.CheckBox chkQuotingFields;
 
 		public Form1()
@@ -71,7 +71,7 @@ namespace CalviVex.SchemaUtility
             try
             {
 
-                actFramework.LogOn(filePathTextBox.Text, secondaryTextBox.Text, tertiaryTextBox.Text);
+                actFramework.LogOn(filePathTextBox.Text, userNameTextBox.Text, passwordTextBox.Text);
 
                 if (this.chk_ContactFields.Checked == true)
                 { BuildContact(); }

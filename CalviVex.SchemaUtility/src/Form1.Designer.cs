@@ -18,13 +18,13 @@ namespace CalviVex.SchemaUtility
             this.lbl_status = new System.Windows.Forms.Label();
             this.filePathTextBox = new System.Windows.Forms.TextBox();
             this.filePathLabel = new System.Windows.Forms.Label();
-            this.secondaryTextBox = new System.Windows.Forms.TextBox();
-            this.secondaryLabel = new System.Windows.Forms.Label();
-            this.tertiaryTextBox = new System.Windows.Forms.TextBox();
-            this.tertiaryLabel = new System.Windows.Forms.Label();
-            this.browseButton = new System.Windows.Forms.Button();
+            this.userNameTextBox = new System.Windows.Forms.TextBox();
+            this.userNameLabel = new System.Windows.Forms.Label();
+            this.passwordTextBox = new System.Windows.Forms.TextBox();
+            this.passwordLabel = new System.Windows.Forms.Label();
+            this.buildButton = new System.Windows.Forms.Button();
             this.connectButton = new System.Windows.Forms.Button();
-            this.cancelButton = new System.Windows.Forms.Button();
+            this.browseButton = new System.Windows.Forms.Button();
             this.chkQuotingFields = new System.Windows.Forms.CheckBox();
             this.groupBox1.SuspendLayout();
             this.SuspendLayout();
@@ -138,48 +138,48 @@ namespace CalviVex.SchemaUtility
             this.filePathLabel.TabIndex = 10;
             this.filePathLabel.Text = "";
             // 
-            // secondaryTextBox
+            // userNameTextBox
             // 
-            this.secondaryTextBox.Location = new System.Drawing.Point(82, 38);
-            this.secondaryTextBox.Name = "secondaryTextBox";
-            this.secondaryTextBox.Size = new System.Drawing.Size(269, 20);
-            this.secondaryTextBox.TabIndex = 9;
+            this.userNameTextBox.Location = new System.Drawing.Point(82, 38);
+            this.userNameTextBox.Name = "userNameTextBox";
+            this.userNameTextBox.Size = new System.Drawing.Size(269, 20);
+            this.userNameTextBox.TabIndex = 9;
             // 
-            // secondaryLabel
+            // userNameLabel
             // 
-            this.secondaryLabel.AutoSize = true;
-            this.secondaryLabel.Location = new System.Drawing.Point(12, 41);
-            this.secondaryLabel.Name = "secondaryLabel";
-            this.secondaryLabel.Size = new System.Drawing.Size(55, 13);
-            this.secondaryLabel.TabIndex = 10;
-            this.secondaryLabel.Text = "";
+            this.userNameLabel.AutoSize = true;
+            this.userNameLabel.Location = new System.Drawing.Point(12, 41);
+            this.userNameLabel.Name = "userNameLabel";
+            this.userNameLabel.Size = new System.Drawing.Size(55, 13);
+            this.userNameLabel.TabIndex = 10;
+            this.userNameLabel.Text = "";
             // 
-            // tertiaryTextBox
+            // passwordTextBox
             // 
-            this.tertiaryTextBox.Location = new System.Drawing.Point(82, 64);
-            this.tertiaryTextBox.Name = "tertiaryTextBox";
-            this.tertiaryTextBox.PasswordChar = '*';
-            this.tertiaryTextBox.Size = new System.Drawing.Size(269, 20);
-            this.tertiaryTextBox.TabIndex = 9;
+            this.passwordTextBox.Location = new System.Drawing.Point(82, 64);
+            this.passwordTextBox.Name = "passwordTextBox";
+            this.passwordTextBox.PasswordChar = '*';
+            this.passwordTextBox.Size = new System.Drawing.Size(269, 20);
+            this.passwordTextBox.TabIndex = 9;
             // 
-            // tertiaryLabel
+            // passwordLabel
             // 
-            this.tertiaryLabel.AutoSize = true;
-            this.tertiaryLabel.Location = new System.Drawing.Point(12, 67);
-            this.tertiaryLabel.Name = "tertiaryLabel";
-            this.tertiaryLabel.Size = new System.Drawing.Size(53, 13);
-            this.tertiaryLabel.TabIndex = 10;
-            this.tertiaryLabel.Text = "";
+            this.passwordLabel.AutoSize = true;
+            this.passwordLabel.Location = new System.Drawing.Point(12, 67);
+            this.passwordLabel.Name = "passwordLabel";
+            this.passwordLabel.Size = new System.Drawing.Size(53, 13);
+            this.passwordLabel.TabIndex = 10;
+            this.passwordLabel.Text = "";
             // 
-            // browseButton
+            // buildButton
             // 
-            this.browseButton.Location = new System.Drawing.Point(232, 303);
-            this.browseButton.Name = "browseButton";
-            this.browseButton.Size = new System.Drawing.Size(75, 23);
-            this.browseButton.TabIndex = 11;
-            this.browseButton.Text = "";
-            this.browseButton.UseVisualStyleBackColor = true;
-            this.browseButton.Click += new System.EventHandler(this.button1_Click);
+            this.buildButton.Location = new System.Drawing.Point(232, 303);
+            this.buildButton.Name = "buildButton";
+            this.buildButton.Size = new System.Drawing.Size(75, 23);
+            this.buildButton.TabIndex = 11;
+            this.buildButton.Text = "";
+            this.buildButton.UseVisualStyleBackColor = true;
+            this.buildButton.Click += new System.EventHandler(this.button1_Click);
             // 
             // connectButton
             // 
@@ -190,15 +190,15 @@ namespace CalviVex.SchemaUtility
             this.connectButton.Text = "";
             this.connectButton.UseVisualStyleBackColor = true;
             // 
-            // cancelButton
+            // browseButton
             // 
-            this.cancelButton.Location = new System.Drawing.Point(357, 12);
-            this.cancelButton.Name = "cancelButton";
-            this.cancelButton.Size = new System.Drawing.Size(31, 23);
-            this.cancelButton.TabIndex = 11;
-            this.cancelButton.Text = "";
-            this.cancelButton.UseVisualStyleBackColor = true;
-            this.cancelButton.Click += new System.EventHandler(this.BrowseFileClick);
+            this.browseButton.Location = new System.Drawing.Point(357, 12);
+            this.browseButton.Name = "browseButton";
+            this.browseButton.Size = new System.Drawing.Size(31, 23);
+            this.browseButton.TabIndex = 11;
+            this.browseButton.Text = "";
+            this.browseButton.UseVisualStyleBackColor = true;
+            this.browseButton.Click += new System.EventHandler(this.BrowseFileClick);
             // 
             // chkQuotingFields
             // 
@@ -217,14 +217,14 @@ namespace CalviVex.SchemaUtility
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(400, 338);
-            this.Controls.Add(this.cancelButton);
-            this.Controls.Add(this.connectButton);
             this.Controls.Add(this.browseButton);
-            this.Controls.Add(this.tertiaryLabel);
-            this.Controls.Add(this.secondaryLabel);
+            this.Controls.Add(this.connectButton);
+            this.Controls.Add(this.buildButton);
+            this.Controls.Add(this.passwordLabel);
+            this.Controls.Add(this.userNameLabel);
             this.Controls.Add(this.filePathLabel);
-            this.Controls.Add(this.tertiaryTextBox);
-            this.Controls.Add(this.secondaryTextBox);
+            this.Controls.Add(this.passwordTextBox);
+            this.Controls.Add(this.userNameTextBox);
             this.Controls.Add(this.filePathTextBox);
             this.Controls.Add(this.lbl_status);
             this.Controls.Add(this.groupBox1);

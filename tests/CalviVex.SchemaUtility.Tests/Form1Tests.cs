@@ -19,10 +19,10 @@ namespace CalviVex.SchemaUtility.Tests
             {
                 form.Show();
                 Ui.Get<TextBox>(form, "filePathTextBox").Text = path;
-                Ui.Get<TextBox>(form, "secondaryTextBox").Text = "Admin";
+                Ui.Get<TextBox>(form, "userNameTextBox").Text = "Admin";
                 foreach (string box in untick)
                     ((CheckBox)typeof(Form1).GetField(box).GetValue(form)).Checked = false;
-                Ui.Get<Button>(form, "browseButton").PerformClick();
+                Ui.Get<Button>(form, "buildButton").PerformClick();
                 Assert.Equal(ui.Messages.Last() == "Complete", form.lbl_status.Text == "Complete");
                 return ui.Messages.ToArray();
             }
