@@ -16,8 +16,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("Address1");
-                if (comp is null)
+                if (FindCompanyField("Address1") == null)
                 {
                     lbl_status.Text = $"Build Address1 Field...";
                     Application.DoEvents();
@@ -28,8 +27,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("Address2");
-                if (comp is null)
+                if (FindCompanyField("Address2") == null)
                 {
                     lbl_status.Text = $"Build Address2 Field...";
                     Application.DoEvents();
@@ -40,8 +38,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("City");
-                if (comp is null)
+                if (FindCompanyField("City") == null)
                 {
                     lbl_status.Text = $"Build City Field...";
                     Application.DoEvents();
@@ -52,8 +49,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("State");
-                if (comp is null)
+                if (FindCompanyField("State") == null)
                 {
                     lbl_status.Text = $"Build State Field...";
                     Application.DoEvents();
@@ -64,8 +60,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("Zip");
-                if (comp is null)
+                if (FindCompanyField("Zip") == null)
                 {
                     lbl_status.Text = $"Build Zip Field...";
                     Application.DoEvents();
@@ -76,8 +71,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("Zip4");
-                if (comp is null)
+                if (FindCompanyField("Zip4") == null)
                 {
                     lbl_status.Text = $"Build Zip4 Field...";
                     Application.DoEvents();
@@ -88,8 +82,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("Phone");
-                if (comp is null)
+                if (FindCompanyField("Phone") == null)
                 {
                     lbl_status.Text = $"Build Phone Field...";
                     Application.DoEvents();
@@ -100,8 +93,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("Fax");
-                if (comp is null)
+                if (FindCompanyField("Fax") == null)
                 {
                     lbl_status.Text = $"Build Fax Field...";
                     Application.DoEvents();
@@ -112,8 +104,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("Email");
-                if (comp is null)
+                if (FindCompanyField("Email") == null)
                 {
                     lbl_status.Text = $"Build Email Field...";
                     Application.DoEvents();
@@ -124,8 +115,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("Web");
-                if (comp is null)
+                if (FindCompanyField("Web") == null)
                 {
                     lbl_status.Text = $"Build Web Field...";
                     Application.DoEvents();
@@ -136,8 +126,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("Contact");
-                if (comp is null)
+                if (FindCompanyField("Contact") == null)
                 {
                     lbl_status.Text = $"Build Contact Field...";
                     Application.DoEvents();
@@ -148,8 +137,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("Title");
-                if (comp is null)
+                if (FindCompanyField("Title") == null)
                 {
                     lbl_status.Text = $"Build Title Field...";
                     Application.DoEvents();
@@ -160,8 +148,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("TaxID");
-                if (comp is null)
+                if (FindCompanyField("TaxID") == null)
                 {
                     lbl_status.Text = $"Build TaxID Field...";
                     Application.DoEvents();
@@ -172,8 +159,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("SalesTaxAlloc");
-                if (comp is null)
+                if (FindCompanyField("SalesTaxAlloc") == null)
                 {
                     lbl_status.Text = $"Build SalesTaxAlloc Field...";
                     Application.DoEvents();
@@ -184,8 +170,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("UpdatePrefix");
-                if (comp is null)
+                if (FindCompanyField("UpdatePrefix") == null)
                 {
                     lbl_status.Text = $"Build UpdatePrefix Field...";
                     Application.DoEvents();
@@ -196,8 +181,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("CustomerIdPrefix");
-                if (comp is null)
+                if (FindCompanyField("CustomerIdPrefix") == null)
                 {
                     lbl_status.Text = $"Build CustomerIdPrefix Field...";
                     Application.DoEvents();
@@ -208,8 +192,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("OrderIdPrefix");
-                if (comp is null)
+                if (FindCompanyField("OrderIdPrefix") == null)
                 {
                     lbl_status.Text = $"Build OrderIdPrefix Field...";
                     Application.DoEvents();
@@ -220,8 +203,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("ShipmentIdPrefix");
-                if (comp is null)
+                if (FindCompanyField("ShipmentIdPrefix") == null)
                 {
                     lbl_status.Text = $"Build ShipmentIdPrefix Field...";
                     Application.DoEvents();
@@ -232,8 +214,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("CheckIdPrefix");
-                if (comp is null)
+                if (FindCompanyField("CheckIdPrefix") == null)
                 {
                     lbl_status.Text = $"Build CheckIdPrefix Field...";
                     Application.DoEvents();
@@ -244,8 +225,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("PriceUpdatePrefix");
-                if (comp is null)
+                if (FindCompanyField("PriceUpdatePrefix") == null)
                 {
                     lbl_status.Text = $"Build PriceUpdatePrefix Field...";
                     Application.DoEvents();
@@ -256,8 +236,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("VendUpdatePrefix");
-                if (comp is null)
+                if (FindCompanyField("VendUpdatePrefix") == null)
                 {
                     lbl_status.Text = $"Build VendUpdatePrefix Field...";
                     Application.DoEvents();
@@ -271,8 +250,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("UcolCode1");
-                if (comp is null)
+                if (FindCompanyField("UcolCode1") == null)
                 {
                     lbl_status.Text = $"Build UcolCode1 Field...";
                     Application.DoEvents();
@@ -283,8 +261,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("UcolCode2");
-                if (comp is null)
+                if (FindCompanyField("UcolCode2") == null)
                 {
                     lbl_status.Text = $"Build UcolCode2 Field...";
                     Application.DoEvents();
@@ -295,8 +272,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("UcolCode3");
-                if (comp is null)
+                if (FindCompanyField("UcolCode3") == null)
                 {
                     lbl_status.Text = $"Build UcolCode3 Field...";
                     Application.DoEvents();
@@ -307,8 +283,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("UcolCode4");
-                if (comp is null)
+                if (FindCompanyField("UcolCode4") == null)
                 {
                     lbl_status.Text = $"Build UcolCode4 Field...";
                     Application.DoEvents();
@@ -319,8 +294,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("UcolCode5");
-                if (comp is null)
+                if (FindCompanyField("UcolCode5") == null)
                 {
                     lbl_status.Text = $"Build UcolCode5 Field...";
                     Application.DoEvents();
@@ -331,8 +305,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("UcolCode6");
-                if (comp is null)
+                if (FindCompanyField("UcolCode6") == null)
                 {
                     lbl_status.Text = $"Build UcolCode6 Field...";
                     Application.DoEvents();
@@ -343,8 +316,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("UcolCode7");
-                if (comp is null)
+                if (FindCompanyField("UcolCode7") == null)
                 {
                     lbl_status.Text = $"Build UcolCode7 Field...";
                     Application.DoEvents();
@@ -355,8 +327,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("UcolCode8");
-                if (comp is null)
+                if (FindCompanyField("UcolCode8") == null)
                 {
                     lbl_status.Text = $"Build UcolCode8 Field...";
                     Application.DoEvents();
@@ -371,8 +342,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("UcolHead1");
-                if (comp is null)
+                if (FindCompanyField("UcolHead1") == null)
                 {
                     lbl_status.Text = $"Build UcolHead1 Field...";
                     Application.DoEvents();
@@ -383,8 +353,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("UcolHead2");
-                if (comp is null)
+                if (FindCompanyField("UcolHead2") == null)
                 {
                     lbl_status.Text = $"Build UcolHead2 Field...";
                     Application.DoEvents();
@@ -395,8 +364,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("UcolHead3");
-                if (comp is null)
+                if (FindCompanyField("UcolHead3") == null)
                 {
                     lbl_status.Text = $"Build UcolHead3 Field...";
                     Application.DoEvents();
@@ -407,8 +375,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("UcolHead4");
-                if (comp is null)
+                if (FindCompanyField("UcolHead4") == null)
                 {
                     lbl_status.Text = $"Build UcolHead4 Field...";
                     Application.DoEvents();
@@ -419,8 +386,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("UcolHead5");
-                if (comp is null)
+                if (FindCompanyField("UcolHead5") == null)
                 {
                     lbl_status.Text = $"Build UcolHead5 Field...";
                     Application.DoEvents();
@@ -431,8 +397,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("UcolHead6");
-                if (comp is null)
+                if (FindCompanyField("UcolHead6") == null)
                 {
                     lbl_status.Text = $"Build UcolHead6 Field...";
                     Application.DoEvents();
@@ -443,8 +408,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("UcolHead7");
-                if (comp is null)
+                if (FindCompanyField("UcolHead7") == null)
                 {
                     lbl_status.Text = $"Build UcolHead7 Field...";
                     Application.DoEvents();
@@ -455,8 +419,7 @@ namespace CalviVex.SchemaUtility
 
             try
             {
-                var comp = FindCompanyField("UcolHead8");
-                if (comp is null)
+                if (FindCompanyField("UcolHead8") == null)
                 {
                     lbl_status.Text = $"Build UcolHead8 Field...";
                     Application.DoEvents();
