@@ -280,11 +280,11 @@ namespace CalviVex.SchemaUtility
 
                 try
                 {
-                    foreach (CustomEntityDescriptor customerEntityDescriptor in actFramework.CustomEntities.GetCustomEntities(RecordType.Action))
+                    foreach (CustomEntityDescriptor customEntityDescriptor in actFramework.CustomEntities.GetCustomEntities(RecordType.Action))
                     {
-                        if (customerEntityDescriptor.Name == "Task_Ref_01")
+                        if (customEntityDescriptor.Name == "Task_Ref_01")
                         {
-                            Task_Ref_01 = customerEntityDescriptor;
+                            Task_Ref_01 = customEntityDescriptor;
                         }
 
                     }

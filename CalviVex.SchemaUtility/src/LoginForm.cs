@@ -51,13 +51,13 @@ public class LoginForm : XtraForm
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	private void LoginForm_Load(object e, EventArgs o)
+	private void LoginForm_Load(object sender, EventArgs e)
 	{
 		SetText(this, BuildTitle(GetText(this), GetResourceString(0), GetAssemblyVersion(GetAssemblyName(GetCurrentAssembly()))?.ToString()));
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	private void BrowseButton_Click(object e, EventArgs o)
+	private void BrowseButton_Click(object sender, EventArgs e)
 	{
 		XtraOpenFileDialog xtraOpenFileDialog = new XtraOpenFileDialog();
 		try
@@ -80,7 +80,7 @@ public class LoginForm : XtraForm
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	private void OkButton_Click(object e, EventArgs o)
+	private void OkButton_Click(object sender, EventArgs e)
 	{
 		try
 		{
@@ -104,28 +104,28 @@ public class LoginForm : XtraForm
 			SetControlVisible(contentPanel, true);
 			SetControlVisible(progressPanel, false);
 		}
-		catch (Exception ex2)
+		catch (Exception ex)
 		{
-			XtraMessageBox.Show(ex2.ToString(), "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			XtraMessageBox.Show(ex.ToString(), "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			SetControlVisible(contentPanel, true);
 			SetControlVisible(progressPanel, false);
 		}
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	private void LoginWorker_RunWorkerCompleted(object e, System.ComponentModel.RunWorkerCompletedEventArgs o)
+	private void LoginWorker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
 	{
 		SetControlVisible(contentPanel, true);
 		SetControlVisible(progressPanel, false);
-		if (GetAsyncError(o) != null)
+		if (GetAsyncError(e) != null)
 		{
-			if (GetAsyncError(o) is LockedDatabaseException)
+			if (GetAsyncError(e) is LockedDatabaseException)
 			{
 				XtraMessageBox.Show((string)GetResourceString(370), "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 			else
 			{
-				XtraMessageBox.Show((string)GetExceptionMessage(GetAsyncError(o)), "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				XtraMessageBox.Show((string)GetExceptionMessage(GetAsyncError(e)), "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 			return;
 		}
@@ -146,14 +146,14 @@ public class LoginForm : XtraForm
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	private void LoginWorker_DoWork(object e, System.ComponentModel.DoWorkEventArgs o)
+	private void LoginWorker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
 	{
 		actFramework = new ActFramework();
 		LogOnToFramework(actFramework, DatabasePath, UserName, Password);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	private void CancelButton_Click(object e, EventArgs o)
+	private void CancelButton_Click(object sender, EventArgs e)
 	{
 		CloseForm(this);
 	}
