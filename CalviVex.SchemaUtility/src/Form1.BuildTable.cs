@@ -181,15 +181,15 @@ namespace CalviVex.SchemaUtility {
         #endregion
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static string GetString(int e)
+        internal static string GetString(int offset)
         {
-            return ResourceStrings.Reader.GetString(e);
+            return ResourceStrings.Reader.GetString(offset);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void WriteLine(string e)
+        internal static void WriteLine(string text)
         {
-            System.Console.WriteLine(e);
+            System.Console.WriteLine(text);
         }
     }
 }

@@ -284,15 +284,15 @@ public class LoginForm : XtraForm
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static object GetText(object e)
+	internal static object GetText(object control)
 	{
-		return ((Control)e).Text;
+		return ((Control)control).Text;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static object GetResourceString(int e)
+	internal static object GetResourceString(int offset)
 	{
-		return ResourceStrings.Reader.GetString(e);
+		return ResourceStrings.Reader.GetString(offset);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -302,153 +302,153 @@ public class LoginForm : XtraForm
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static object GetAssemblyName(object e)
+	internal static object GetAssemblyName(object assembly)
 	{
-		return ((System.Reflection.Assembly)e).GetName();
+		return ((System.Reflection.Assembly)assembly).GetName();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static object GetAssemblyVersion(object e)
+	internal static object GetAssemblyVersion(object assemblyName)
 	{
-		return ((System.Reflection.AssemblyName)e).Version;
+		return ((System.Reflection.AssemblyName)assemblyName).Version;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static object BuildTitle(object e, object o, object s)
+	internal static object BuildTitle(object title, object separator, object version)
 	{
-		return (string)e + (string)o + (string)s;
+		return (string)title + (string)separator + (string)version;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void SetText(object e, object o)
+	internal static void SetText(object control, object text)
 	{
-		((Control)e).Text = (string)o;
+		((Control)control).Text = (string)text;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static DialogResult ShowCommonDialog(object e)
+	internal static DialogResult ShowCommonDialog(object dialog)
 	{
-		return ((System.Windows.Forms.CommonDialog)e).ShowDialog();
+		return ((System.Windows.Forms.CommonDialog)dialog).ShowDialog();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static bool FocusControl(object e)
+	internal static bool FocusControl(object control)
 	{
-		return ((Control)e).Focus();
+		return ((Control)control).Focus();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void DisposeObject(object e)
+	internal static void DisposeObject(object disposable)
 	{
-		((IDisposable)e).Dispose();
+		((IDisposable)disposable).Dispose();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static bool IsEmptyText(object e)
+	internal static bool IsEmptyText(object text)
 	{
-		return string.IsNullOrEmpty((string)e);
+		return string.IsNullOrEmpty((string)text);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void SetControlVisible(object e, bool o)
+	internal static void SetControlVisible(object control, bool visible)
 	{
-		((Control)e).Visible = o;
+		((Control)control).Visible = visible;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void AddDoWorkHandler(object e, object o)
+	internal static void AddDoWorkHandler(object worker, object handler)
 	{
-		((System.ComponentModel.BackgroundWorker)e).DoWork += (System.ComponentModel.DoWorkEventHandler)o;
+		((System.ComponentModel.BackgroundWorker)worker).DoWork += (System.ComponentModel.DoWorkEventHandler)handler;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void AddWorkerCompletedHandler(object e, object o)
+	internal static void AddWorkerCompletedHandler(object worker, object handler)
 	{
-		((System.ComponentModel.BackgroundWorker)e).RunWorkerCompleted += (System.ComponentModel.RunWorkerCompletedEventHandler)o;
+		((System.ComponentModel.BackgroundWorker)worker).RunWorkerCompleted += (System.ComponentModel.RunWorkerCompletedEventHandler)handler;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void StartWorker(object e)
+	internal static void StartWorker(object worker)
 	{
-		((System.ComponentModel.BackgroundWorker)e).RunWorkerAsync();
+		((System.ComponentModel.BackgroundWorker)worker).RunWorkerAsync();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static object GetAsyncError(object e)
+	internal static object GetAsyncError(object args)
 	{
-		return ((System.ComponentModel.AsyncCompletedEventArgs)e).Error;
+		return ((System.ComponentModel.AsyncCompletedEventArgs)args).Error;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static object GetExceptionMessage(object e)
+	internal static object GetExceptionMessage(object exception)
 	{
-		return ((Exception)e).Message;
+		return ((Exception)exception).Message;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void ShowOrHideControl(object e, bool o)
+	internal static void ShowOrHideControl(object control, bool visible)
 	{
-		((Control)e).Visible = o;
+		((Control)control).Visible = visible;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static DialogResult ShowFormDialog(object e)
+	internal static DialogResult ShowFormDialog(object form)
 	{
-		return ((Form)e).ShowDialog();
+		return ((Form)form).ShowDialog();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void CloseForm(object e)
+	internal static void CloseForm(object form)
 	{
-		((Form)e).Close();
+		((Form)form).Close();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void LogOnToFramework(object e, object o, object s, object x)
+	internal static void LogOnToFramework(object framework, object databasePath, object userName, object password)
 	{
-		((ActFramework)e).LogOn((string)o, (string)s, (string)x);
+		((ActFramework)framework).LogOn((string)databasePath, (string)userName, (string)password);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void BeginInitProperties(object e)
+	internal static void BeginInitProperties(object component)
 	{
-		((System.ComponentModel.ISupportInitialize)e).BeginInit();
+		((System.ComponentModel.ISupportInitialize)component).BeginInit();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void SuspendControlLayout(object e)
+	internal static void SuspendControlLayout(object control)
 	{
-		((Control)e).SuspendLayout();
+		((Control)control).SuspendLayout();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void SetLocation(object e, System.Drawing.Point o)
+	internal static void SetLocation(object control, System.Drawing.Point location)
 	{
-		((Control)e).Location = o;
+		((Control)control).Location = location;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void SetName(object e, object o)
+	internal static void SetName(object control, object name)
 	{
-		((Control)e).Name = (string)o;
+		((Control)control).Name = (string)name;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void SetSize(object e, System.Drawing.Size o)
+	internal static void SetSize(object control, System.Drawing.Size size)
 	{
-		((Control)e).Size = o;
+		((Control)control).Size = size;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void SetTabIndex(object e, int o)
+	internal static void SetTabIndex(object control, int tabIndex)
 	{
-		((Control)e).TabIndex = o;
+		((Control)control).TabIndex = tabIndex;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void AddClickHandler(object e, object o)
+	internal static void AddClickHandler(object control, object handler)
 	{
-		((Control)e).Click += (System.EventHandler)o;
+		((Control)control).Click += (System.EventHandler)handler;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -458,15 +458,15 @@ public class LoginForm : XtraForm
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static object GetControls(object e)
+	internal static object GetControls(object control)
 	{
-		return ((Control)e).Controls;
+		return ((Control)control).Controls;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void AddControl(object e, object o)
+	internal static void AddControl(object controls, object control)
 	{
-		((Control.ControlCollection)e).Add((Control)o);
+		((Control.ControlCollection)controls).Add((Control)control);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -476,80 +476,80 @@ public class LoginForm : XtraForm
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void SetAcceptButton(object e, object o)
+	internal static void SetAcceptButton(object form, object button)
 	{
-		((Form)e).AcceptButton = (System.Windows.Forms.IButtonControl)o;
+		((Form)form).AcceptButton = (System.Windows.Forms.IButtonControl)button;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void SetAutoScaleDimensions(object e, System.Drawing.SizeF o)
+	internal static void SetAutoScaleDimensions(object container, System.Drawing.SizeF dimensions)
 	{
-		((System.Windows.Forms.ContainerControl)e).AutoScaleDimensions = o;
+		((System.Windows.Forms.ContainerControl)container).AutoScaleDimensions = dimensions;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void SetAutoScaleMode(object e, AutoScaleMode o)
+	internal static void SetAutoScaleMode(object container, AutoScaleMode mode)
 	{
-		((System.Windows.Forms.ContainerControl)e).AutoScaleMode = o;
+		((System.Windows.Forms.ContainerControl)container).AutoScaleMode = mode;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void SetClientSize(object e, System.Drawing.Size o)
+	internal static void SetClientSize(object form, System.Drawing.Size size)
 	{
-		((Form)e).ClientSize = o;
+		((Form)form).ClientSize = size;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static object GetFormControls(object e)
+	internal static object GetFormControls(object form)
 	{
-		return ((Control)e).Controls;
+		return ((Control)form).Controls;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void SetBorderStyle(object e, System.Windows.Forms.FormBorderStyle o)
+	internal static void SetBorderStyle(object form, System.Windows.Forms.FormBorderStyle borderStyle)
 	{
-		((Form)e).FormBorderStyle = o;
+		((Form)form).FormBorderStyle = borderStyle;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void SetMaximizeBox(object e, bool o)
+	internal static void SetMaximizeBox(object form, bool maximizeBox)
 	{
-		((Form)e).MaximizeBox = o;
+		((Form)form).MaximizeBox = maximizeBox;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void SetComponentName(object e, object o)
+	internal static void SetComponentName(object control, object name)
 	{
-		((Control)e).Name = (string)o;
+		((Control)control).Name = (string)name;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void SetStartPosition(object e, FormStartPosition o)
+	internal static void SetStartPosition(object form, FormStartPosition position)
 	{
-		((Form)e).StartPosition = o;
+		((Form)form).StartPosition = position;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void AddLoadHandler(object e, object o)
+	internal static void AddLoadHandler(object form, object handler)
 	{
-		((Form)e).Load += (System.EventHandler)o;
+		((Form)form).Load += (System.EventHandler)handler;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void EndInitProperties(object e)
+	internal static void EndInitProperties(object component)
 	{
-		((System.ComponentModel.ISupportInitialize)e).EndInit();
+		((System.ComponentModel.ISupportInitialize)component).EndInit();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void ResumeControlLayout(object e, bool o)
+	internal static void ResumeControlLayout(object control, bool performLayout)
 	{
-		((Control)e).ResumeLayout(o);
+		((Control)control).ResumeLayout(performLayout);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal static void PerformControlLayout(object e)
+	internal static void PerformControlLayout(object control)
 	{
-		((Control)e).PerformLayout();
+		((Control)control).PerformLayout();
 	}
 }

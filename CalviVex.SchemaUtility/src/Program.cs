@@ -29,21 +29,21 @@ namespace AppStartup
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static bool HasFiles(object e)
+        private static bool HasFiles(object directory)
         {
-            return System.Linq.Enumerable.Any((string[])GetFiles(e));
+            return System.Linq.Enumerable.Any((string[])GetFiles(directory));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object ResolveLookupValue(int e)
+        internal static object ResolveLookupValue(int offset)
         {
-            return CalviVex.SchemaUtility.ResourceStrings.Reader.GetString(e);
+            return CalviVex.SchemaUtility.ResourceStrings.Reader.GetString(offset);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetEnvironmentVariable(object e)
+        internal static object GetEnvironmentVariable(object name)
         {
-            return global::System.Environment.GetEnvironmentVariable((string)e);
+            return global::System.Environment.GetEnvironmentVariable((string)name);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -53,9 +53,9 @@ namespace AppStartup
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void AddAssemblyResolve(object e, object o)
+        internal static void AddAssemblyResolve(object domain, object handler)
         {
-            ((global::System.AppDomain)e).AssemblyResolve += (ResolveEventHandler)o;
+            ((global::System.AppDomain)domain).AssemblyResolve += (ResolveEventHandler)handler;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -65,21 +65,21 @@ namespace AppStartup
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetCompatibleTextRendering(bool e)
+        internal static void SetCompatibleTextRendering(bool defaultValue)
         {
-            System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(e);
+            System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(defaultValue);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void RunMainForm(object e)
+        internal static void RunMainForm(object form)
         {
-            Application.Run((System.Windows.Forms.Form)e);
+            Application.Run((System.Windows.Forms.Form)form);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetFiles(object e)
+        internal static object GetFiles(object directory)
         {
-            return System.IO.Directory.GetFiles((string)e);
+            return System.IO.Directory.GetFiles((string)directory);
         }
 
         private sealed class AssemblyResolver
@@ -88,9 +88,9 @@ namespace AppStartup
             public string sWindowsDir;
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal Assembly ResolveAssembly(object s, ResolveEventArgs args2)
+            internal Assembly ResolveAssembly(object sender, ResolveEventArgs args)
             {
-                AssemblyName assemblyName = new AssemblyName((string)GetEventArgsName(args2));
+                AssemblyName assemblyName = new AssemblyName((string)GetEventArgsName(args));
                 if (!StartsWithText(GetAssemblyNameText(assemblyName), ResolveLookupValue(14494)))
                     return null;
                 if (EndsWithText(GetAssemblyNameText(assemblyName), ResolveLookupValue(14506)))
@@ -114,69 +114,69 @@ namespace AppStartup
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal static object GetEventArgsName(object e)
+            internal static object GetEventArgsName(object args)
             {
-                return ((ResolveEventArgs)e).Name;
+                return ((ResolveEventArgs)args).Name;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal static object GetAssemblyNameText(object e)
+            internal static object GetAssemblyNameText(object assemblyName)
             {
-                return ((AssemblyName)e).Name;
+                return ((AssemblyName)assemblyName).Name;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal static object ResolveLookupValue(int e)
+            internal static object ResolveLookupValue(int offset)
             {
-                return CalviVex.SchemaUtility.ResourceStrings.Reader.GetString(e);
+                return CalviVex.SchemaUtility.ResourceStrings.Reader.GetString(offset);
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal static bool StartsWithText(object e, object o)
+            internal static bool StartsWithText(object text, object prefix)
             {
-                return ((string)e).StartsWith((string)o);
+                return ((string)text).StartsWith((string)prefix);
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal static bool EndsWithText(object e, object o)
+            internal static bool EndsWithText(object text, object suffix)
             {
-                return ((string)e).EndsWith((string)o);
+                return ((string)text).EndsWith((string)suffix);
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal static object ConcatThree(object e, object o, object s)
+            internal static object ConcatThree(object first, object second, object third)
             {
-                return global::System.String.Concat((string)e, (string)o, (string)s);
+                return global::System.String.Concat((string)first, (string)second, (string)third);
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal static object CombinePaths(object e, object o)
+            internal static object CombinePaths(object path1, object path2)
             {
-                return global::System.IO.Path.Combine((string)e, (string)o);
+                return global::System.IO.Path.Combine((string)path1, (string)path2);
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal static object GetDirectories(object e)
+            internal static object GetDirectories(object directory)
             {
-                return global::System.IO.Directory.GetDirectories((string)e);
+                return global::System.IO.Directory.GetDirectories((string)directory);
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal static bool HasEntries(object e)
+            internal static bool HasEntries(object directory)
             {
-                return Program.HasFiles(e);
+                return Program.HasFiles(directory);
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal static object ConcatTwo(object e, object o)
+            internal static object ConcatTwo(object first, object second)
             {
-                return global::System.String.Concat((string)e, (string)o);
+                return global::System.String.Concat((string)first, (string)second);
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal static object LoadAssemblyFrom(object e)
+            internal static object LoadAssemblyFrom(object path)
             {
-                return global::System.Reflection.Assembly.LoadFrom((string)e);
+                return global::System.Reflection.Assembly.LoadFrom((string)path);
             }
         }
     }

@@ -185,9 +185,9 @@ namespace CalviVex.SchemaUtility
         internal static class Reader
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal static string GetString(int e)
+            internal static string GetString(int offset)
             {
-                return Table[e];
+                return Table[offset];
             }
         }
     }

@@ -60,8 +60,8 @@ namespace CalviVex.SchemaUtility.Properties {
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object ResolveLookupValue(int e) {
-            return global::CalviVex.SchemaUtility.ResourceStrings.Reader.GetString(e);
+        internal static object ResolveLookupValue(int offset) {
+            return global::CalviVex.SchemaUtility.ResourceStrings.Reader.GetString(offset);
         }
     }
 }
