@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace CalviVex.SchemaUtility
 {
-    // The string table of the obfuscated build: each string is looked up by its offset in the table.
+    // The string table: each string is looked up by its offset in the table.
     internal static class ResourceStrings
     {
         private static readonly Dictionary<int, string> Table = new Dictionary<int, string>
