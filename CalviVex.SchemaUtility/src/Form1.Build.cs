@@ -64,7 +64,7 @@ namespace CalviVex.SchemaUtility
 			}
 		}
 		
-		public void button1_Click(object sender, System.EventArgs e)
+		public void buildButton_Click(object sender, System.EventArgs e)
 		{
 			actFramework = new ActFramework();	
 			buildError = null;

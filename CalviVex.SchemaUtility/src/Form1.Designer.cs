@@ -179,7 +179,7 @@ namespace CalviVex.SchemaUtility
             this.buildButton.TabIndex = 11;
             this.buildButton.Text = "";
             this.buildButton.UseVisualStyleBackColor = true;
-            this.buildButton.Click += new System.EventHandler(this.button1_Click);
+            this.buildButton.Click += new System.EventHandler(this.buildButton_Click);
             // 
             // connectButton
             // 
