@@ -106,7 +106,7 @@ public class LoginForm : XtraForm
 		}
 		catch (Exception ex)
 		{
-			XtraMessageBox.Show(ex.ToString(), "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			XtraMessageBox.Show((string)GetExceptionMessage(ex), "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			SetControlVisible(contentPanel, true);
 			SetControlVisible(progressPanel, false);
 		}

@@ -49,7 +49,7 @@ namespace CalviVex.SchemaUtility.Tests
                 login.Show();
                 Fill(login, Ui.NewDatabase(), "");
 
-                Assert.Contains(Ui.Text(78), Assert.Single(ui.Messages));
+                Assert.Equal(Ui.Text(78), Assert.Single(ui.Messages));
                 Assert.True(login.Visible && Ui.Get<PanelControl>(login, "contentPanel").Visible);
                 Assert.False(Ui.Get<ActFramework>(login, "actFramework")?.IsLoggedOn ?? false);
             }
