@@ -546,7 +546,7 @@ namespace CalviVex.Schema
                             {
                                 AllowEmpty = true
                             };
-                            rep.Attributes[FieldProperty.FieldDescriptorAttribute] = new LengthAttribute(10);
+                            rep.Attributes[FieldProperty.FieldDescriptorAttribute] = new LengthAttribute(50);
                             ActFwk.Fields.Save(rep);
                         }
                         catch (Exception ex)

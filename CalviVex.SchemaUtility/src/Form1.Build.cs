@@ -94,9 +94,9 @@ namespace CalviVex.SchemaUtility
                 {
                     BuildSchemaFields();
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    buildError = ex;
                 }
                 if (this.chkQuotingFields.Checked == true)
                 {
@@ -120,6 +120,11 @@ namespace CalviVex.SchemaUtility
             }
             catch(Exception ex) {
                 MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                if (actFramework.IsLoggedOn)
+                    actFramework.LogOff();
             }
 		}
 		

@@ -95,7 +95,7 @@ namespace CalviVex.SchemaUtility {
 
             if (tblD != null)
             {
-                AddField(9284, 9314, 9324, tblD, FieldDataType.Character, 10);
+                AddField(9284, 9314, 9324, tblD, FieldDataType.Character, 50);
                 AddField(9340, 9392, 9424, tblD, FieldDataType.Character, 50);
                 AddField(9460, 9516, 9552, tblD, FieldDataType.Character, 100);
                 AddField(8892, 8932, 8952, tblD, FieldDataType.Character, 10);

@@ -52,6 +52,7 @@ namespace CalviVex.SchemaUtility.Tests
                 "field\tQBSALESRECUR\tQB_RENEWALINTERVAL\tRenewal Interval\tCharacter\tlength=50",
                 "field\tQBSALESRECUR\tQB_Memo\tMemo\tMemo",
                 "field\tQBSALESDATA\tQB_CUSTNAME\tCustomer Name\tCharacter\tlength=250",
+                "field\tQBSALESDATA\tQB_REP\tRep\tCharacter\tlength=50",
                 "field\tQBSALESDATA\tQB_SHIPDATE\tShip Date\tDate",
                 "field\tContact\tQB_Customer Name\tQB_Customer Name\tCharacter\tlength=255",
                 "field\tCompany\tQB_Last Payment Amount\tQB_Last Payment Amount\tDecimal\tprecision=13,2",

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -11,8 +12,11 @@ namespace CalviVex.SchemaUtility.Tests
 {
     public class Form1Tests
     {
+        private static readonly FieldInfo Session = typeof(Form1).GetField("actFramework", BindingFlags.Static | BindingFlags.NonPublic);
+
         // Fills in the log-on boxes, unticks the given boxes and presses the lower-left button; gives the messages shown.
-        private static string[] Build(string path, params string[] untick)
+        // statusChanged runs at each change of the status line.
+        private static string[] Build(string path, EventHandler statusChanged = null, params string[] untick)
         {
             using (var form = new Form1())
             using (var ui = new Ui(f => false))
@@ -22,7 +26,9 @@ namespace CalviVex.SchemaUtility.Tests
                 Ui.Get<TextBox>(form, "userNameTextBox").Text = "Admin";
                 foreach (string box in untick)
                     ((CheckBox)typeof(Form1).GetField(box).GetValue(form)).Checked = false;
+                form.lbl_status.TextChanged += statusChanged;
                 Ui.Get<Button>(form, "buildButton").PerformClick();
+                Assert.False(((ActFramework)Session.GetValue(null)).IsLoggedOn);
                 Assert.Equal(ui.Messages.Last() == "Complete", form.lbl_status.Text == "Complete");
                 return ui.Messages.ToArray();
             }
@@ -33,7 +39,7 @@ namespace CalviVex.SchemaUtility.Tests
         {
             var fwk = new ActFramework();
             fwk.LogOn(path, "Admin", "");
-            typeof(Form1).GetField("actFramework", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, fwk);
+            Session.SetValue(null, fwk);
             return new Form1();
         }
 
@@ -49,6 +55,7 @@ namespace CalviVex.SchemaUtility.Tests
                 "field\tQBSALESITEMS\tQB_TxnLineId\tTxnLineId\tCharacter\tlength=25",
                 "field\tQBSALESDATA\tQB_SALESTAX\tSales Tax\tCurrency\tprecision=16,2",
                 "field\tQBSALESDATA\tQB_Type\tType\tCharacter\tlength=50",
+                "field\tQBSALESDATA\tQB_REP\tRep\tCharacter\tlength=50",
                 "field\tContact\tOciCustom15\tOciCustom15\tCharacter\tlength=255",
                 "field\tContact\tOciCellPhone1Country\tOciCellPhone1Country\tCharacter",
                 "field\tCompany\tUcolHead8\tUcolHead8\tCurrency\tprecision=13,2",
@@ -76,6 +83,19 @@ namespace CalviVex.SchemaUtility.Tests
         }
 
         [Fact]
+        public void ALockThatAnotherSessionTakesBeforeTheSchemaFieldsIsReported()
+        {
+            string path = Ui.NewDatabase();
+            var other = new ActFramework();
+            other.LogOn(path, "Admin", "");
+            string message = Assert.Single(Build(path, (s, e) => other.Database.LockDatabase(DatabaseLockReason.Scripting),
+                "chk_ContactFields", "chk_CompanyFields", "chk_CustomTables", "chk_Op", "chk_5year", "chkQuotingFields"));
+
+            Assert.Contains("is locked by another session", message);
+            other.LogOff();
+        }
+
+        [Fact]
         public void SchemaFieldsReleaseTheLockWithoutTheActionTable()
         {
             string path = Ui.NewDatabase();
@@ -99,7 +119,7 @@ namespace CalviVex.SchemaUtility.Tests
         public void UntickedGroupsAreNotBuiltAndSchemaFieldsReachTheActionTable()
         {
             string path = Ui.NewDatabase("table\tTask_Ref_01\tTask_Ref_01\tAction\n");
-            Build(path, "chk_ContactFields", "chk_CustomTables", "chkQuotingFields");
+            Build(path, null, "chk_ContactFields", "chk_CustomTables", "chkQuotingFields");
             string[] schema = File.ReadAllLines(path);
 
             Assert.Contains("field\tTask_Ref_01\tMy Customer Field\tMyCustomerField\tCaseReference", schema);
